@@ -1,0 +1,1996 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Globalization;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Aspose.Email;
+using Aspose.Email.Clients.Imap;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Mbox;
+using Aspose.Email.Storage.Olm;
+using Aspose.Email.Storage.Pst;
+
+namespace OLMFileExporter
+{
+    public class ConvertForm : Form
+    {
+        private delegate void _ShowMessage(int counter, string DFolder,int attCount);
+        private delegate void _ShowMessagexyz(int counter, string Mess);
+        private delegate void _HideMSG();
+        private System.Windows.Forms.TextBox txtOutput;
+        private System.Windows.Forms.Button btnBrowse;
+        private System.Windows.Forms.Button btnConvertNow;
+        private System.Windows.Forms.OpenFileDialog openFileDialog1;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.ImageList imageList1;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+        private System.Windows.Forms.ProgressBar progressBar2;
+        private System.Windows.Forms.RadioButton rdMBox;
+        private System.Windows.Forms.RadioButton rdMSG;
+        private System.Windows.Forms.RadioButton rdEMLx;
+        private System.Windows.Forms.RadioButton rdEML;
+        private System.Windows.Forms.GroupBox grpMBox;
+        private System.Windows.Forms.RadioButton rdSingle;
+        private System.Windows.Forms.RadioButton rdMultiple;
+        private System.Windows.Forms.RadioButton rdPST;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog2;
+        private System.Windows.Forms.TextBox txtFolder;
+        private System.Windows.Forms.CheckBox chkIgnoreEmpty;
+        private System.Windows.Forms.GroupBox grpDateFilter;
+        private System.Windows.Forms.CheckBox chkDateFilter;
+        private System.Windows.Forms.DateTimePicker dpEndDate;
+        private System.Windows.Forms.Label lblEndDate;
+        private System.Windows.Forms.DateTimePicker dpStartDate;
+        private System.Windows.Forms.Label lblStartDate;
+        private System.Windows.Forms.RadioButton rdIMap;
+        private System.Windows.Forms.RadioButton rdExtractAttachment;
+        private System.Windows.Forms.Label lblImap;
+        private System.Windows.Forms.Timer timer1;
+        private PersonalStorage ToPST;
+        private IContainer components = null;
+        private bool isDateRangeEnable = false;
+        private string PSTLocation = string.Empty;
+        private string nFolder = string.Empty;
+        private string folderToSearch = string.Empty;
+        private string tempSearchFolder = string.Empty;
+        private string secondFolder = string.Empty;
+        public ConvertForm()
+        {
+            InitializeComponent();
+            Application.DoEvents();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConvertForm));
+            this.txtOutput = new System.Windows.Forms.TextBox();
+            this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.imageList1 = new System.Windows.Forms.ImageList(this.components);
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.lblImap = new System.Windows.Forms.Label();
+            this.rdIMap = new System.Windows.Forms.RadioButton();
+            this.rdExtractAttachment = new System.Windows.Forms.RadioButton();
+            this.rdPST = new System.Windows.Forms.RadioButton();
+            this.rdMBox = new System.Windows.Forms.RadioButton();
+            this.rdMSG = new System.Windows.Forms.RadioButton();
+            this.rdEMLx = new System.Windows.Forms.RadioButton();
+            this.rdEML = new System.Windows.Forms.RadioButton();
+            this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            this.progressBar2 = new System.Windows.Forms.ProgressBar();
+            this.grpMBox = new System.Windows.Forms.GroupBox();
+            this.rdSingle = new System.Windows.Forms.RadioButton();
+            this.rdMultiple = new System.Windows.Forms.RadioButton();
+            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.saveFileDialog2 = new System.Windows.Forms.SaveFileDialog();
+            this.txtFolder = new System.Windows.Forms.TextBox();
+            this.chkIgnoreEmpty = new System.Windows.Forms.CheckBox();
+            this.grpDateFilter = new System.Windows.Forms.GroupBox();
+            this.chkDateFilter = new System.Windows.Forms.CheckBox();
+            this.dpEndDate = new System.Windows.Forms.DateTimePicker();
+            this.lblEndDate = new System.Windows.Forms.Label();
+            this.dpStartDate = new System.Windows.Forms.DateTimePicker();
+            this.lblStartDate = new System.Windows.Forms.Label();
+            this.btnConvertNow = new System.Windows.Forms.Button();
+            this.btnBrowse = new System.Windows.Forms.Button();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.groupBox2.SuspendLayout();
+            this.grpMBox.SuspendLayout();
+            this.grpDateFilter.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // txtOutput
+            // 
+            this.txtOutput.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.txtOutput.Location = new System.Drawing.Point(24, 308);
+            this.txtOutput.Name = "txtOutput";
+            this.txtOutput.Size = new System.Drawing.Size(845, 23);
+            this.txtOutput.TabIndex = 12;
+            // 
+            // openFileDialog1
+            // 
+            this.openFileDialog1.FileName = "openFileDialog1";
+            this.openFileDialog1.Filter = "Personal Storage File (*.ost)|*.ost";
+            // 
+            // progressBar1
+            // 
+            this.progressBar1.Location = new System.Drawing.Point(5, 422);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new System.Drawing.Size(864, 13);
+            this.progressBar1.TabIndex = 16;
+            // 
+            // imageList1
+            // 
+            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList1.Images.SetKeyName(0, "browse.png");
+            this.imageList1.Images.SetKeyName(1, "1454350782_contact-new.png");
+            this.imageList1.Images.SetKeyName(2, "1454350808_calendar-clock.png");
+            this.imageList1.Images.SetKeyName(3, "1454350864_tasks.png");
+            this.imageList1.Images.SetKeyName(4, "journal.png");
+            this.imageList1.Images.SetKeyName(5, "notes.png");
+            this.imageList1.Images.SetKeyName(6, "rss.png");
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.lblImap);
+            this.groupBox2.Controls.Add(this.rdIMap);
+            this.groupBox2.Controls.Add(this.rdExtractAttachment);
+            this.groupBox2.Controls.Add(this.rdPST);
+            this.groupBox2.Controls.Add(this.rdMBox);
+            this.groupBox2.Controls.Add(this.rdMSG);
+            this.groupBox2.Controls.Add(this.rdEMLx);
+            this.groupBox2.Controls.Add(this.rdEML);
+            this.groupBox2.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.groupBox2.Location = new System.Drawing.Point(5, 68);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new System.Drawing.Size(864, 170);
+            this.groupBox2.TabIndex = 15;
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "Export Type";
+            // 
+            // lblImap
+            // 
+            this.lblImap.AutoSize = true;
+            this.lblImap.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.lblImap.ForeColor = System.Drawing.Color.Gray;
+            this.lblImap.Location = new System.Drawing.Point(676, 103);
+            this.lblImap.Name = "lblImap";
+            this.lblImap.Size = new System.Drawing.Size(142, 15);
+            this.lblImap.TabIndex = 11;
+            this.lblImap.Text = "(e.g. gmail/office 356 etc)";
+            // 
+            // rdIMap
+            // 
+            this.rdIMap.AutoSize = true;
+            this.rdIMap.Enabled = false;
+            this.rdIMap.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdIMap.ForeColor = System.Drawing.Color.Gray;
+            this.rdIMap.Location = new System.Drawing.Point(642, 74);
+            this.rdIMap.Name = "rdIMap";
+            this.rdIMap.Size = new System.Drawing.Size(150, 19);
+            this.rdIMap.TabIndex = 10;
+            this.rdIMap.Text = "Upload to Cloud (Imap)";
+            this.rdIMap.UseVisualStyleBackColor = true;
+            this.rdIMap.Click += new System.EventHandler(this.rdIMap_Click);
+            // 
+            // rdExtractAttachment
+            // 
+            this.rdExtractAttachment.AutoSize = true;
+            this.rdExtractAttachment.Enabled = false;
+            this.rdExtractAttachment.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdExtractAttachment.ForeColor = System.Drawing.Color.Gray;
+            this.rdExtractAttachment.Location = new System.Drawing.Point(642, 34);
+            this.rdExtractAttachment.Name = "rdExtractAttachment";
+            this.rdExtractAttachment.Size = new System.Drawing.Size(131, 19);
+            this.rdExtractAttachment.TabIndex = 9;
+            this.rdExtractAttachment.Text = "Extract Attachments";
+            this.rdExtractAttachment.UseVisualStyleBackColor = true;
+            this.rdExtractAttachment.Click += new System.EventHandler(this.rdExtractAttachment_Click);
+            // 
+            // rdPST
+            // 
+            this.rdPST.AutoSize = true;
+            this.rdPST.Enabled = false;
+            this.rdPST.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdPST.ForeColor = System.Drawing.Color.Gray;
+            this.rdPST.Location = new System.Drawing.Point(25, 36);
+            this.rdPST.Name = "rdPST";
+            this.rdPST.Size = new System.Drawing.Size(104, 19);
+            this.rdPST.TabIndex = 8;
+            this.rdPST.Text = "Convert to PST";
+            this.rdPST.UseVisualStyleBackColor = true;
+            this.rdPST.Click += new System.EventHandler(this.rdPST_Click_1);
+            // 
+            // rdMBox
+            // 
+            this.rdMBox.AutoSize = true;
+            this.rdMBox.Enabled = false;
+            this.rdMBox.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdMBox.ForeColor = System.Drawing.Color.Gray;
+            this.rdMBox.Location = new System.Drawing.Point(372, 119);
+            this.rdMBox.Name = "rdMBox";
+            this.rdMBox.Size = new System.Drawing.Size(166, 19);
+            this.rdMBox.TabIndex = 5;
+            this.rdMBox.Text = "MBox File Format (*.mbox)";
+            this.rdMBox.UseVisualStyleBackColor = true;
+            this.rdMBox.Click += new System.EventHandler(this.rdMBox_Click);
+            // 
+            // rdMSG
+            // 
+            this.rdMSG.AutoSize = true;
+            this.rdMSG.Enabled = false;
+            this.rdMSG.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdMSG.ForeColor = System.Drawing.Color.Gray;
+            this.rdMSG.Location = new System.Drawing.Point(372, 74);
+            this.rdMSG.Name = "rdMSG";
+            this.rdMSG.Size = new System.Drawing.Size(154, 19);
+            this.rdMSG.TabIndex = 4;
+            this.rdMSG.Text = "MSG File Format (*.msg)";
+            this.rdMSG.UseVisualStyleBackColor = true;
+            this.rdMSG.Click += new System.EventHandler(this.rdPST_Click_1);
+            // 
+            // rdEMLx
+            // 
+            this.rdEMLx.AutoSize = true;
+            this.rdEMLx.Enabled = false;
+            this.rdEMLx.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdEMLx.ForeColor = System.Drawing.Color.Gray;
+            this.rdEMLx.Location = new System.Drawing.Point(25, 76);
+            this.rdEMLx.Name = "rdEMLx";
+            this.rdEMLx.Size = new System.Drawing.Size(162, 19);
+            this.rdEMLx.TabIndex = 3;
+            this.rdEMLx.Text = "EMLx File  Format (*.emlx)";
+            this.rdEMLx.UseVisualStyleBackColor = true;
+            this.rdEMLx.Click += new System.EventHandler(this.rdPST_Click_1);
+            // 
+            // rdEML
+            // 
+            this.rdEML.AutoSize = true;
+            this.rdEML.Enabled = false;
+            this.rdEML.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdEML.ForeColor = System.Drawing.Color.Gray;
+            this.rdEML.Location = new System.Drawing.Point(372, 34);
+            this.rdEML.Name = "rdEML";
+            this.rdEML.Size = new System.Drawing.Size(152, 19);
+            this.rdEML.TabIndex = 2;
+            this.rdEML.Text = "EML File  Format (*.eml)";
+            this.rdEML.UseVisualStyleBackColor = true;
+            this.rdEML.Click += new System.EventHandler(this.rdPST_Click_1);
+            // 
+            // progressBar2
+            // 
+            this.progressBar2.Location = new System.Drawing.Point(5, 422);
+            this.progressBar2.MarqueeAnimationSpeed = 1;
+            this.progressBar2.Maximum = 1;
+            this.progressBar2.Name = "progressBar2";
+            this.progressBar2.Size = new System.Drawing.Size(864, 13);
+            this.progressBar2.Step = 1;
+            this.progressBar2.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+            this.progressBar2.TabIndex = 48;
+            this.progressBar2.Visible = false;
+            // 
+            // grpMBox
+            // 
+            this.grpMBox.Controls.Add(this.rdSingle);
+            this.grpMBox.Controls.Add(this.rdMultiple);
+            this.grpMBox.Enabled = false;
+            this.grpMBox.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.grpMBox.ForeColor = System.Drawing.Color.Gray;
+            this.grpMBox.Location = new System.Drawing.Point(305, 244);
+            this.grpMBox.Name = "grpMBox";
+            this.grpMBox.Size = new System.Drawing.Size(499, 50);
+            this.grpMBox.TabIndex = 52;
+            this.grpMBox.TabStop = false;
+            this.grpMBox.Text = "MBox Type";
+            // 
+            // rdSingle
+            // 
+            this.rdSingle.AutoSize = true;
+            this.rdSingle.Enabled = false;
+            this.rdSingle.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdSingle.ForeColor = System.Drawing.Color.Gray;
+            this.rdSingle.Location = new System.Drawing.Point(122, 18);
+            this.rdSingle.Name = "rdSingle";
+            this.rdSingle.Size = new System.Drawing.Size(111, 19);
+            this.rdSingle.TabIndex = 1;
+            this.rdSingle.Text = "Single MBox File";
+            this.rdSingle.UseVisualStyleBackColor = true;
+            this.rdSingle.Click += new System.EventHandler(this.rdSingle_Click);
+            // 
+            // rdMultiple
+            // 
+            this.rdMultiple.AutoSize = true;
+            this.rdMultiple.Enabled = false;
+            this.rdMultiple.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.rdMultiple.ForeColor = System.Drawing.Color.Gray;
+            this.rdMultiple.Location = new System.Drawing.Point(310, 18);
+            this.rdMultiple.Name = "rdMultiple";
+            this.rdMultiple.Size = new System.Drawing.Size(128, 19);
+            this.rdMultiple.TabIndex = 0;
+            this.rdMultiple.Text = "Multiple MBox Files";
+            this.rdMultiple.UseVisualStyleBackColor = true;
+            this.rdMultiple.Click += new System.EventHandler(this.rdMultiple_Click);
+            // 
+            // saveFileDialog1
+            // 
+            this.saveFileDialog1.Filter = "PST File Format (*.pst)|*.pst";
+            // 
+            // saveFileDialog2
+            // 
+            this.saveFileDialog2.Filter = "MBOX File Format (*.mbox)|*.mbox";
+            // 
+            // txtFolder
+            // 
+            this.txtFolder.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.txtFolder.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.txtFolder.Enabled = false;
+            this.txtFolder.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.txtFolder.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.txtFolder.Location = new System.Drawing.Point(38, 382);
+            this.txtFolder.Multiline = true;
+            this.txtFolder.Name = "txtFolder";
+            this.txtFolder.Size = new System.Drawing.Size(831, 29);
+            this.txtFolder.TabIndex = 54;
+            this.txtFolder.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            // 
+            // chkIgnoreEmpty
+            // 
+            this.chkIgnoreEmpty.AutoSize = true;
+            this.chkIgnoreEmpty.Checked = true;
+            this.chkIgnoreEmpty.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkIgnoreEmpty.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.chkIgnoreEmpty.Location = new System.Drawing.Point(56, 262);
+            this.chkIgnoreEmpty.Name = "chkIgnoreEmpty";
+            this.chkIgnoreEmpty.Size = new System.Drawing.Size(138, 19);
+            this.chkIgnoreEmpty.TabIndex = 56;
+            this.chkIgnoreEmpty.Text = "Ignore Empty Folders";
+            this.chkIgnoreEmpty.UseVisualStyleBackColor = true;
+            // 
+            // grpDateFilter
+            // 
+            this.grpDateFilter.Controls.Add(this.chkDateFilter);
+            this.grpDateFilter.Controls.Add(this.dpEndDate);
+            this.grpDateFilter.Controls.Add(this.lblEndDate);
+            this.grpDateFilter.Controls.Add(this.dpStartDate);
+            this.grpDateFilter.Controls.Add(this.lblStartDate);
+            this.grpDateFilter.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.grpDateFilter.Location = new System.Drawing.Point(5, 12);
+            this.grpDateFilter.Name = "grpDateFilter";
+            this.grpDateFilter.Size = new System.Drawing.Size(864, 50);
+            this.grpDateFilter.TabIndex = 57;
+            this.grpDateFilter.TabStop = false;
+            this.grpDateFilter.Text = "   Delivery Date Filter";
+            // 
+            // chkDateFilter
+            // 
+            this.chkDateFilter.AutoSize = true;
+            this.chkDateFilter.Location = new System.Drawing.Point(19, 24);
+            this.chkDateFilter.Name = "chkDateFilter";
+            this.chkDateFilter.Size = new System.Drawing.Size(15, 14);
+            this.chkDateFilter.TabIndex = 4;
+            this.chkDateFilter.UseVisualStyleBackColor = true;
+            this.chkDateFilter.Click += new System.EventHandler(this.chkDateFilter_Click);
+            // 
+            // dpEndDate
+            // 
+            this.dpEndDate.Enabled = false;
+            this.dpEndDate.Location = new System.Drawing.Point(604, 20);
+            this.dpEndDate.Name = "dpEndDate";
+            this.dpEndDate.Size = new System.Drawing.Size(221, 23);
+            this.dpEndDate.TabIndex = 3;
+            // 
+            // lblEndDate
+            // 
+            this.lblEndDate.AutoSize = true;
+            this.lblEndDate.Enabled = false;
+            this.lblEndDate.Location = new System.Drawing.Point(539, 23);
+            this.lblEndDate.Name = "lblEndDate";
+            this.lblEndDate.Size = new System.Drawing.Size(54, 15);
+            this.lblEndDate.TabIndex = 2;
+            this.lblEndDate.Text = "End Date";
+            // 
+            // dpStartDate
+            // 
+            this.dpStartDate.Enabled = false;
+            this.dpStartDate.Location = new System.Drawing.Point(224, 20);
+            this.dpStartDate.Name = "dpStartDate";
+            this.dpStartDate.Size = new System.Drawing.Size(224, 23);
+            this.dpStartDate.TabIndex = 1;
+            // 
+            // lblStartDate
+            // 
+            this.lblStartDate.AutoSize = true;
+            this.lblStartDate.Enabled = false;
+            this.lblStartDate.Location = new System.Drawing.Point(158, 23);
+            this.lblStartDate.Name = "lblStartDate";
+            this.lblStartDate.Size = new System.Drawing.Size(58, 15);
+            this.lblStartDate.TabIndex = 0;
+            this.lblStartDate.Text = "Start Date";
+            // 
+            // btnConvertNow
+            // 
+            this.btnConvertNow.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.btnConvertNow.Image = ((System.Drawing.Image)(resources.GetObject("btnConvertNow.Image")));
+            this.btnConvertNow.Location = new System.Drawing.Point(383, 461);
+            this.btnConvertNow.Name = "btnConvertNow";
+            this.btnConvertNow.Size = new System.Drawing.Size(180, 43);
+            this.btnConvertNow.TabIndex = 15;
+            this.btnConvertNow.Text = "Convert Now";
+            this.btnConvertNow.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnConvertNow.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnConvertNow.UseVisualStyleBackColor = true;
+            this.btnConvertNow.Click += new System.EventHandler(this.btnConvertNow_Click);
+            // 
+            // btnBrowse
+            // 
+            this.btnBrowse.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.btnBrowse.Image = ((System.Drawing.Image)(resources.GetObject("btnBrowse.Image")));
+            this.btnBrowse.Location = new System.Drawing.Point(742, 338);
+            this.btnBrowse.Name = "btnBrowse";
+            this.btnBrowse.Size = new System.Drawing.Size(127, 30);
+            this.btnBrowse.TabIndex = 13;
+            this.btnBrowse.Text = "Browse";
+            this.btnBrowse.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnBrowse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnBrowse.UseVisualStyleBackColor = true;
+            this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
+            // 
+            // timer1
+            // 
+            this.timer1.Enabled = true;
+            this.timer1.Interval = 500;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // ConvertForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.ClientSize = new System.Drawing.Size(881, 515);
+            this.Controls.Add(this.grpDateFilter);
+            this.Controls.Add(this.chkIgnoreEmpty);
+            this.Controls.Add(this.txtFolder);
+            this.Controls.Add(this.grpMBox);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.btnConvertNow);
+            this.Controls.Add(this.btnBrowse);
+            this.Controls.Add(this.txtOutput);
+            this.Controls.Add(this.progressBar2);
+            this.Controls.Add(this.progressBar1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ConvertForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Export Options";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConvertForm_FormClosing);
+            this.Load += new System.EventHandler(this.ConvertForm_Load);
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.grpMBox.ResumeLayout(false);
+            this.grpMBox.PerformLayout();
+            this.grpDateFilter.ResumeLayout(false);
+            this.grpDateFilter.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        private void checkLicense()
+        {
+            try
+            {
+                if (Program.isDemo)
+                {
+                    timer1.Enabled = false;
+                    isDateRangeEnable=true;
+                    rdPST.Enabled = true;
+                    rdPST.ForeColor = AppTheme.PrimaryText;
+                    rdPST.Font = AppTheme.UIFontBold;
+
+                    rdEML.Enabled = true;
+                    rdEMLx.Enabled = true;
+
+                    rdEML.ForeColor = AppTheme.PrimaryText;
+                    rdEMLx.ForeColor = AppTheme.PrimaryText;
+
+                    rdEMLx.Font = AppTheme.UIFontBold;
+                    rdEML.Font = AppTheme.UIFontBold;
+
+                    rdMSG.Enabled = true;
+                    rdMSG.ForeColor = AppTheme.PrimaryText;
+                    rdMSG.Font = AppTheme.UIFontBold;
+
+                    rdMBox.Enabled = true;
+                    rdSingle.Enabled = true;
+                    rdMultiple.Enabled = true;
+                    grpMBox.Enabled = true;
+
+                    rdMBox.ForeColor = AppTheme.PrimaryText;
+                    rdSingle.ForeColor = AppTheme.PrimaryText;
+                    rdMultiple.ForeColor = AppTheme.PrimaryText;
+                    grpMBox.ForeColor = AppTheme.PrimaryText;
+
+                    rdMBox.Font = AppTheme.UIFontBold;
+                    rdSingle.Font = AppTheme.UIFontBold;
+                    rdMultiple.Font = AppTheme.UIFontBold;
+
+                    rdExtractAttachment.Enabled = true;
+                    rdExtractAttachment.ForeColor = AppTheme.PrimaryText;
+                    rdExtractAttachment.Font = AppTheme.UIFontBold;
+
+                    rdIMap.Enabled = true;
+                    rdIMap.ForeColor = AppTheme.PrimaryText;
+                    lblImap.ForeColor = AppTheme.PrimaryText;
+                    rdIMap.Font = AppTheme.UIFontBold;
+                }
+                else
+                {
+                    string strCheck;
+                    foreach (object innerLicense in Program.arrPurchasedLicense)
+                    {
+                        strCheck = innerLicense.ToString();
+                        if (strCheck.StartsWith("r") || strCheck.EndsWith("all"))
+                            isDateRangeEnable = true;
+
+                        if (strCheck.EndsWith("pst") || strCheck.EndsWith("all") || strCheck.EndsWith("six")
+                            || strCheck.EndsWith("sev"))
+                        {
+                            rdPST.Enabled = true;
+                            rdPST.ForeColor = AppTheme.PrimaryText;
+                            rdPST.Font = AppTheme.UIFontBold;
+                        }
+
+                        if (strCheck.EndsWith("eml") || strCheck.EndsWith("all") || strCheck.EndsWith("six") || strCheck.EndsWith("sev"))
+                        {
+                            rdEML.Enabled = true;
+                            rdEMLx.Enabled = true;
+
+                            rdEML.ForeColor = AppTheme.PrimaryText;
+                            rdEMLx.ForeColor = AppTheme.PrimaryText;
+
+                            rdEMLx.Font = AppTheme.UIFontBold;
+                            rdEML.Font = AppTheme.UIFontBold;
+                        }
+
+                        if (strCheck.EndsWith("msg") || strCheck.EndsWith("all") || strCheck.EndsWith("six") || strCheck.EndsWith("sev"))
+                        {
+                            rdMSG.Enabled = true;
+                            rdMSG.ForeColor = AppTheme.PrimaryText;
+                            rdMSG.Font = AppTheme.UIFontBold;
+                        }
+
+                        if (strCheck.EndsWith("mbox") || strCheck.EndsWith("all") || strCheck.EndsWith("six") || strCheck.EndsWith("sev"))
+                        {
+                            rdMBox.Enabled = true;
+                            rdSingle.Enabled = true;
+                            rdMultiple.Enabled = true;
+                            grpMBox.Enabled = true;
+
+                            rdMBox.ForeColor = AppTheme.PrimaryText;
+                            rdSingle.ForeColor = AppTheme.PrimaryText;
+                            rdMultiple.ForeColor = AppTheme.PrimaryText;
+                            grpMBox.ForeColor = AppTheme.PrimaryText;
+
+                            rdMBox.Font = AppTheme.UIFontBold;
+                            rdSingle.Font = AppTheme.UIFontBold;
+                            rdMultiple.Font = AppTheme.UIFontBold;
+                        }
+
+                        if (strCheck.EndsWith("att") || strCheck.EndsWith("all") || strCheck.EndsWith("sev"))
+                        {
+                            rdExtractAttachment.Enabled = true;
+                            rdExtractAttachment.ForeColor = AppTheme.PrimaryText;
+                            rdExtractAttachment.Font = AppTheme.UIFontBold;
+                        }
+
+                        if (strCheck.EndsWith("imap") || strCheck.EndsWith("all"))
+                        {
+                            rdIMap.Enabled = true;
+                            rdIMap.ForeColor = AppTheme.PrimaryText;
+                            lblImap.ForeColor = AppTheme.PrimaryText;
+                            rdIMap.Font = AppTheme.UIFontBold;
+                        }
+
+                        lblStartDate.Enabled = isDateRangeEnable;
+                        lblEndDate.Enabled = isDateRangeEnable;
+                        dpStartDate.Enabled = isDateRangeEnable;
+                        dpEndDate.Enabled = isDateRangeEnable;
+                        chkDateFilter.Enabled = isDateRangeEnable;
+                    }
+
+                }
+            }
+            catch 
+            {
+            }
+        }
+        private void ConvertForm_Load(object sender, EventArgs e)
+        {
+            checkLicense();
+        }
+        private void HideMSG()
+        {
+            try
+            {
+                if (txtFolder.InvokeRequired)
+                {
+                    _HideMSG underLine = new _HideMSG(HideMSG);
+                    Invoke(underLine);
+                }
+                else
+                {
+                    txtFolder.Text = "Processing... please wait...";
+                }
+            }
+            catch 
+            {
+            }
+        }
+        private void ShowMessagexyz(int counter, string Mess)
+        {
+            try
+            {
+                if (progressBar1.InvokeRequired)
+                {
+                    _ShowMessagexyz underLine = new _ShowMessagexyz(ShowMessagexyz);
+                    Invoke(underLine, new object[] { counter, Mess });
+                }
+                else
+                {
+                    if (counter == 0)
+                    {
+                        progressBar1.Visible = true;
+                        txtFolder.Text = "Total Messages Processed {" + TotalMess.ToString() + "}";
+                    }
+                    else if (counter == -2)
+                    {
+                        progressBar1.Visible = false;
+                        txtFolder.Text = "PST File successfully created  at desired location";
+                    }
+                }
+            }
+            catch 
+            {
+            }
+        }
+        string UpperBoth(string text)
+        {
+            try
+            {
+                return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(text.ToLower());
+            }
+            catch
+            {
+            }
+            return text;
+        }
+        public string ToTitleCase(string str)
+        {
+            return CultureInfo.CurrentCulture.TextInfo.ToTitleCase(str.ToLower());
+        }
+        private void btnBrowse_Click(object sender, EventArgs e)
+        {
+            DialogResult result;
+            if (rdPST.Checked)
+            {
+                result = saveFileDialog1.ShowDialog();
+                if (result != DialogResult.Cancel)
+                {
+                    Program.ToPST = saveFileDialog1.FileName;
+                    txtOutput.Text = Program.ToPST;
+                }
+            }
+            else if (rdMBox.Checked && rdSingle.Checked)
+            {
+                result = saveFileDialog2.ShowDialog();
+                if (result != DialogResult.Cancel)
+                {
+                    Program.MBoxSingleFile = saveFileDialog2.FileName;
+                    txtOutput.Text = Program.MBoxSingleFile;
+                }
+            }
+            else
+            {
+                folderBrowserDialog1.ShowDialog();
+                Program.AllOutputLocation = folderBrowserDialog1.SelectedPath;
+                txtOutput.Text = Program.AllOutputLocation;
+            }
+        }
+        private void rdSingle_Click(object sender, EventArgs e)
+        {
+            txtOutput.Text = string.Empty;
+            OutputLocation = string.Empty;
+        }
+        private void rdMultiple_Click(object sender, EventArgs e)
+        {
+            txtOutput.Text = string.Empty;
+            OutputLocation = string.Empty;
+        }
+        private void rdMBox_Click(object sender, EventArgs e)
+        {
+            rdMultiple.Checked = true;
+            grpMBox.Enabled = true;
+        }
+        private string OutputLocation = string.Empty;
+        private string OutFileType = string.Empty;
+
+        private void rdPST_Click_1(object sender, EventArgs e)
+        {
+            txtOutput.Visible = true;
+            btnBrowse.Visible = true;
+            rdMultiple.Checked = false;
+            grpMBox.Enabled = false;
+        }
+        private void btnConvertNow_Click(object sender, EventArgs e)
+        {
+            Program.IgnoreEmpty = chkIgnoreEmpty.Checked;
+            Program.startDateFilter = dpStartDate.Value;
+            Program.endDateFilter = dpEndDate.Value;
+            Program.isDateFilterSelected = chkDateFilter.Checked;
+
+            Program.OutputType = string.Empty;
+            if (rdIMap.Checked && rdIMap.Enabled)
+            {
+                Program.OutputType = "imap";
+            }
+            else if (rdExtractAttachment.Checked && rdExtractAttachment.Enabled)
+            {
+                Program.OutputType = "attachment";
+            }
+
+            if (rdPST.Checked && rdPST.Enabled)
+            {
+                Program.OutputType = "pst";
+            }
+            else if (rdEML.Checked && rdEML.Enabled)
+            {
+                Program.OutputType = "eml";
+            }
+            else if (rdEMLx.Checked && rdEMLx.Enabled)
+            {
+                Program.OutputType = "emlx";
+            }
+            else if (rdMSG.Checked && rdMSG.Enabled)
+            {
+                Program.OutputType = "msg";
+            }
+            else if (rdMBox.Checked && rdMBox.Enabled)
+            {
+                Program.OutputType = "mbox";
+                if (rdSingle.Checked && rdSingle.Enabled)
+                    Program.MType = "single";
+                else if (rdMultiple.Enabled && rdMultiple.Checked)
+                    Program.MType = "multiple";
+            }
+
+            if (Program.OutputType == string.Empty)
+            {
+                MessageBox.Show("Please select export type");
+                return;
+            }
+
+            try
+            {
+                if (Program.OutputType != "imap")
+                {
+                    if (txtOutput.Text.Trim() == string.Empty)
+                    {
+                        MessageBox.Show("Please select output location.");
+                        return;
+                    }
+                }
+            }
+            catch { }
+
+
+            thALL = new Thread(new ThreadStart(Save));
+            thALL.Start();
+        }
+        private void Save()
+        {
+            ShowMessage(0,string.Empty,0);
+            GenerateAllFiles();
+
+            ShowMessage(-2, string.Empty,incrAtt);
+
+            if (Program.isDemo)
+            {           
+                    if (Program.OutputType == "attachment")
+                        MessageBox.Show("Top 10 Attachment Extracted in trial version" + Environment.NewLine + "Click on Buy button to purchase the full version");
+                    else
+                        MessageBox.Show(Program.demoMSG);
+            }
+        }
+        private OlmStorage Gstorage = null;
+        FileStream _convertOlmStream = null;
+        ArrayList arr = new ArrayList();
+        private int TotalMess = 0;
+        
+        int incrTOTAL = 0;
+        int incrTOTALAtt = 0;
+
+        Thread thALL = null;
+        int incrAtt = 0;
+        private void GenerateAllFiles()
+        {
+            FolderInfo Gfolder = null;
+            MboxStorageWriter mbsw = null;
+            try
+            {
+                if (_convertOlmStream != null)
+                {
+                    try { _convertOlmStream.Dispose(); } catch { }
+                    _convertOlmStream = null;
+                }
+                _convertOlmStream = new FileStream(Program.OLMFile, FileMode.Open, FileAccess.Read, FileShare.Read);
+                Gstorage = new OlmStorage(_convertOlmStream);
+                arr.Clear();
+                string outPath = string.Empty;
+                incrTOTAL = 0;
+                incrTOTALAtt = 0;
+                incrAtt=0;
+                Gfolder = null;
+                mbsw = null;
+                string singleDir = string.Empty;
+                if (Program.OutputType == "pst")
+                    ToPST = PersonalStorage.Create(Program.ToPST, FileFormatVersion.Unicode);
+                else if (Program.OutputType == "mbox" && Program.MType == "single")
+                    mbsw = new MboxrdStorageWriter(Program.MBoxSingleFile, false);
+
+                string senderEmailAddress = string.Empty;
+
+                foreach (olmClass ol in Program.arrNodes)
+                {
+                    try
+                    {
+                        string olFolderPath2 = ol.path;
+                        if (!Program.arrSelectedFolders.Contains(ol.path))
+                            continue;
+                        Application.DoEvents();
+                        OlmFolder olmFolder = ol.folder;
+                        MboxStorageWriter singleMboxWriter = null;
+                        if (Program.OutputType == "pst")
+                        {
+                            if (!Program.IgnoreEmpty || olmFolder.HasMessages)
+                                Gfolder = getFolderInfo(olFolderPath2,string.Empty);
+                        }
+                        else if (Program.OutputType == "msg" || Program.OutputType == "eml" || Program.OutputType == "emlx")
+                        {
+                            if (!Program.IgnoreEmpty || olmFolder.HasMessages)
+                            {
+                                singleDir = Program.AllOutputLocation + "\\" + olFolderPath2;
+                                try
+                                {
+                                    if (!System.IO.Directory.Exists(singleDir))
+                                        System.IO.Directory.CreateDirectory(singleDir);
+                                }
+                                catch
+                                {
+                                }
+                            }
+                        }
+                        else if (Program.OutputType == "mbox" && Program.MType == "multiple")
+                        {
+                            if (!Program.IgnoreEmpty || olmFolder.HasMessages)
+                            {
+                                string parentPath = System.IO.Path.GetDirectoryName(olFolderPath2);
+
+                                if (parentPath.Trim() != string.Empty)
+                                {
+                                    singleDir = Program.AllOutputLocation + "\\" + parentPath;
+                                    try
+                                    {
+                                        if (!System.IO.Directory.Exists(singleDir))
+                                            System.IO.Directory.CreateDirectory(singleDir);
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+
+                                if (Program.MType == "multiple")
+                                {
+                                    string[] sxs = olFolderPath2.Split('\\');
+                                    string Gfymg = sxs[sxs.Length - 1];
+                                    Gfymg = GetSafeFilename(Gfymg);
+                                    if (parentPath.Trim() == string.Empty)
+                                        singleDir = Program.AllOutputLocation + "\\" + Gfymg + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
+                                    else
+                                        singleDir = Program.AllOutputLocation + "\\" + parentPath + "\\" + Gfymg + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
+                                    singleMboxWriter = new MboxrdStorageWriter(singleDir, false);
+                                }
+
+                            }
+                        }
+
+                        try
+                        {
+                            int tIndex = 0;
+
+                            foreach (MapiMessage msg in Gstorage.EnumerateMessages(olmFolder))
+                            {
+                                try
+                                {
+                                    if (Program.isDemo)
+                                    {
+                                        if (tIndex++ >= 10) break;
+                                        if (incrAtt >= 10) break;
+                                    }
+
+                                    MapiMessage curMsg = null;
+                                    try
+                                    {
+                                        curMsg = msg.Clone();
+                                    }
+                                    catch (Exception exd)
+                                    {
+                                        try { File.AppendAllText(Program.LogPATH, "Clone failed: " + exd.ToString() + Environment.NewLine); } catch { }
+                                        continue;
+                                    }
+                                    if (curMsg == null)
+                                        continue;
+                                    if (Program.OutputType == "attachment")
+                                    {
+                                        try
+                                        {
+                                            incrTOTALAtt++;
+                                            ShowMessage(incrTOTALAtt, olmFolder.Name, incrAtt);
+                                            MapiAttachmentCollection attcoll = msg.Attachments;
+                                            if (attcoll.Count > 0)
+                                            {
+                                                if (Program.isAttachmentSingle)
+                                                    singleDir = Program.AllOutputLocation;
+                                                else
+                                                {
+                                                    singleDir = Program.AllOutputLocation + "\\" + olFolderPath2;
+                                                    try
+                                                    {
+                                                        if (!System.IO.Directory.Exists(singleDir))
+                                                            System.IO.Directory.CreateDirectory(singleDir);
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+                                                }
+                                                try
+                                                {
+                                                    foreach (MapiAttachment att in attcoll)
+                                                    {
+                                                        try
+                                                        {
+                                                            string ext = (att.Extension ?? string.Empty).Trim();
+                                                            if (Program.FileExtension.ToUpper() == "ALL" || (ext.Length > 0 && Program.FileExtension.ToUpper() == ext.ToUpper()))
+                                                            {
+                                                                string fileName = GetSafeFilename(att.LongFileName ?? att.FileName ?? "attachment");
+                                                                if (string.IsNullOrWhiteSpace(fileName) || fileName.Trim().Trim('.').Length == 0) fileName = "attachment";
+                                                                string savePath = System.IO.Path.Combine(singleDir, fileName);
+                                                                if (System.IO.File.Exists(savePath))
+                                                                {
+                                                                    // Avoid collision without mangling the original extension
+                                                                    string baseName = System.IO.Path.GetFileNameWithoutExtension(fileName);
+                                                                    string extPart = ext.Length > 0 ? ext : System.IO.Path.GetExtension(fileName);
+                                                                    if (string.IsNullOrEmpty(extPart)) extPart = ".bin";
+                                                                    string alt = baseName + Guid.NewGuid().ToString().Substring(0, 3) + extPart;
+                                                                    savePath = System.IO.Path.Combine(singleDir, alt);
+                                                                }
+                                                                try
+                                                                {
+                                                                    att.Save(savePath);
+                                                                    incrAtt++;
+                                                                }
+                                                                catch (Exception exx)
+                                                                {
+                                                                    try { System.IO.File.AppendAllText(Program.LogPATH, "Attachment save failed: " + fileName + " - " + exx.ToString() + Environment.NewLine); } catch { }
+                                                                }
+                                                                if (Program.isDemo && incrAtt >= 10)
+                                                                    break;
+                                                            }
+                                                        }
+                                                        catch (Exception ex)
+                                                        {
+                                                            try { System.IO.File.AppendAllText(Program.LogPATH, "Attachment error: " + ex.ToString() + Environment.NewLine); } catch { }
+                                                        }
+                                                    }
+                                                }
+                                                catch (Exception ex)
+                                                {
+                                                    try { System.IO.File.AppendAllText(Program.LogPATH, "Attachment collection error: " + ex.ToString() + Environment.NewLine); } catch { }
+                                                }
+                                                if (Program.isDemo && incrAtt >= 10)
+                                                    break;
+                                            }
+                                        }
+                                        catch
+                                        {
+                                        }
+                                    }
+                                    else
+                                    {
+                                        try
+                                        {
+                                            while (curMsg.Attachments.Count > 0)
+                                            {
+                                                try { curMsg.Attachments.RemoveAt(0); } catch { }
+                                            }
+                                        }
+                                        catch
+                                        {
+                                        }
+                                        try
+                                        {
+                                            MapiAttachmentCollection attcoll = msg.Attachments;
+                                            try
+                                            {
+                                                foreach (MapiAttachment att in attcoll)
+                                                {
+                                                    try
+                                                    {
+                                                        curMsg.Attachments.Add(att);
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+                                        catch
+                                        {
+                                        }
+                                        Gfolder = null;
+                                        try
+                                        {
+                                            if (Program.OutputType == "imap")
+                                            {
+                                                try
+                                                {
+                                                    if (curMsg.MessageClass == "IPM.Note")
+                                                    {
+                                                        MailMessage mailMessage = curMsg.ToMailMessage(new MailConversionOptions());
+                                                        if (mailMessage != null)
+                                                        {
+                                                            if (Program.isDefaultFoldersIMAP)
+                                                                UploadEML_Default_Folder(mailMessage, olmFolder.Path ?? string.Empty);
+                                                            else
+                                                                UploadEML(mailMessage, olmFolder.Path ?? string.Empty);
+                                                        }
+                                                    }
+                                                }
+                                                catch (Exception exIMap)
+                                                {
+                                                    try { File.AppendAllText(Program.LogPATH, "IMAP upload failed [" + olFolderPath2 + "]: " + exIMap.ToString() + Environment.NewLine); } catch { }
+                                                }
+                                                ShowMessage(incrTOTAL, olmFolder.Name, 0);
+                                            }
+                                            else if (Program.OutputType == "eml" || Program.OutputType == "emlx" || Program.OutputType == "msg")
+                                            {
+                                                MailConversionOptions mco = new MailConversionOptions();
+                                                mco.PreserveEmbeddedMessageFormat = true;
+                                                MailMessage temp1 = curMsg.ToMailMessage(mco);
+                                                MapiConversionOptions mco2 = new MapiConversionOptions();
+                                                mco2.PreserveEmbeddedMessageFormat = true;
+                                                mco2.Format = OutlookMessageFormat.Unicode;
+                                                MapiMessage newMsg = MapiMessage.FromMailMessage(temp1, mco2);
+                                                string csvName = newMsg.Subject;
+
+                                                if (csvName == null || csvName == string.Empty)
+                                                    csvName = string.Empty;
+                                                else
+                                                    csvName = GetSafeFilename(csvName);
+                                                if (!IsValidFilename(csvName))
+                                                    csvName = string.Empty;
+                                                else
+                                                {
+                                                    if (csvName.Length > 30)
+                                                        csvName = csvName.Substring(0, 30);
+                                                }
+
+                                                bool processItem = true;
+                                                if (Program.isDateFilterSelected)
+                                                {
+                                                    DateTime thisD = DateTime.Now;
+                                                    try { thisD = newMsg.DeliveryTime; } catch { try { thisD = newMsg.ClientSubmitTime; } catch { } }
+
+                                                    if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
+                                                        processItem = true;
+                                                    else
+                                                        processItem = false;
+                                                }
+                                                if (processItem)
+                                                {
+                                                    if (csvName.Trim() == string.Empty)
+                                                        outPath = singleDir + "\\" + (incrTOTAL + 1).ToString() + "." + Program.OutputType;
+                                                    else
+                                                        outPath = singleDir + "\\" + csvName + "_" + (incrTOTAL + 1).ToString() + "." + Program.OutputType;
+
+                                                    try
+                                                    {
+                                                        if (Program.OutputType == "eml")
+                                                            newMsg.Save(outPath, SaveOptions.DefaultEml);
+                                                        else if (Program.OutputType == "emlx")
+                                                            newMsg.Save(outPath, SaveOptions.DefaultEml);
+                                                        else if (Program.OutputType == "msg")
+                                                            newMsg.Save(outPath, SaveOptions.DefaultMsg);
+                                                    }
+                                                    catch (Exception exSave)
+                                                    {
+                                                        try { File.AppendAllText(Program.LogPATH, "EML/MSG save failed [" + outPath + "]: " + exSave.ToString() + Environment.NewLine); } catch { }
+                                                    }
+                                                }
+                                                ShowMessage(incrTOTAL, olmFolder.Name, 0);
+                                            }
+                                            else if (Program.OutputType == "mbox" && Program.MType == "single")
+                                            {
+                                                MailConversionOptions mco = new MailConversionOptions();
+                                                mco.PreserveEmbeddedMessageFormat = true;
+                                                MailMessage newMsg = curMsg.ToMailMessage(mco);
+                                                MapiConversionOptions mco2 = new MapiConversionOptions();
+                                                mco2.PreserveEmbeddedMessageFormat = true;
+                                                mco2.Format = OutlookMessageFormat.Unicode;
+                                                MapiMessage tMsg = MapiMessage.FromMailMessage(newMsg, mco2);
+                                                bool processItem = true;
+                                                if (Program.isDateFilterSelected)
+                                                {
+                                                    DateTime thisD = DateTime.Now;
+                                                    try { thisD = tMsg.DeliveryTime; } catch { try { thisD = tMsg.ClientSubmitTime; } catch { } }
+
+                                                    if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
+                                                        processItem = true;
+                                                    else
+                                                        processItem = false;
+                                                }
+                                                if (processItem)
+                                                {
+                                                    try { mbsw.WriteMessage(newMsg); } catch (Exception exMw) { try { File.AppendAllText(Program.LogPATH, "MBOX single write failed: " + exMw.ToString() + Environment.NewLine); } catch { } }
+                                                }
+                                                ShowMessage(incrTOTAL, olmFolder.Name, 0);
+                                            }
+                                            else if (Program.OutputType == "mbox" && Program.MType == "multiple")
+                                            {
+                                                MailConversionOptions mco = new MailConversionOptions();
+                                                mco.PreserveEmbeddedMessageFormat = true;
+                                                MailMessage newMsg = curMsg.ToMailMessage(mco);
+                                                MapiConversionOptions mco2 = new MapiConversionOptions();
+                                                mco2.PreserveEmbeddedMessageFormat = true;
+                                                mco2.Format = OutlookMessageFormat.Unicode;
+                                                MapiMessage tMsg = MapiMessage.FromMailMessage(newMsg, mco2);
+                                                bool processItem = true;
+                                                if (Program.isDateFilterSelected)
+                                                {
+                                                    DateTime thisD = DateTime.Now;
+                                                    try { thisD = tMsg.DeliveryTime; } catch { try { thisD = tMsg.ClientSubmitTime; } catch { } }
+
+                                                    if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
+                                                        processItem = true;
+                                                    else
+                                                        processItem = false;
+                                                }
+                                                if (processItem)
+                                                {
+                                                    try
+                                                    {
+                                                        if (singleMboxWriter != null)
+                                                            singleMboxWriter.WriteMessage(newMsg);
+                                                    }
+                                                    catch (Exception exMw) { try { File.AppendAllText(Program.LogPATH, "MBOX multiple write failed [" + olFolderPath2 + "]: " + exMw.ToString() + Environment.NewLine); } catch { } }
+                                                }
+                                                ShowMessage(incrTOTAL, olmFolder.Name, 0);
+                                            }
+                                            if (Program.OutputType == "pst")
+                                            {
+                                                if (curMsg.MessageClass == "IPM.Contact")
+                                                {
+                                                    if (Gfolder == null)
+                                                    {
+                                                        Gfolder = ToPST.GetPredefinedFolder(StandardIpmFolder.Contacts);
+                                                        if (Gfolder == null)
+                                                            Gfolder = ToPST.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
+                                                    }
+
+                                                    MapiContact msgx = null;
+                                                    try
+                                                    {
+                                                        msgx = (MapiContact)curMsg.ToMapiMessageItem();
+                                                        MapiContact msgx1 = new MapiContact();
+
+                                                        try { msgx1.NameInfo.DisplayName = msgx.NameInfo.DisplayName.Trim(); } catch { }
+                                                        try { msgx1.Companies = msgx.Companies; } catch { }
+                                                        try { msgx1.SetBodyContent(msgx.Body, BodyContentType.PlainText); } catch { }
+                                                        try { msgx1.NameInfo.DisplayNamePrefix = msgx.NameInfo.DisplayNamePrefix; } catch { }
+                                                        try { msgx1.NameInfo.GivenName = msgx.NameInfo.GivenName; } catch { }
+                                                        try { msgx1.NameInfo.Initials = msgx.NameInfo.Initials; } catch { }
+                                                        try { msgx1.NameInfo.MiddleName = msgx.NameInfo.MiddleName; } catch { }
+                                                        try { msgx1.NameInfo.Nickname = msgx.NameInfo.Nickname; } catch { }
+                                                        try { msgx1.NameInfo.Surname = msgx.NameInfo.Surname; } catch { }
+                                                        try { msgx1.PersonalInfo.BusinessHomePage = msgx.PersonalInfo.BusinessHomePage; } catch { }
+                                                        try { msgx1.PersonalInfo.Gender = msgx.PersonalInfo.Gender; } catch { }
+                                                        try { msgx1.PersonalInfo.GovernmentIdNumber = msgx.PersonalInfo.GovernmentIdNumber; } catch { }
+                                                        try { msgx1.PersonalInfo.Hobbies = msgx.PersonalInfo.Hobbies; } catch { }
+                                                        try { msgx1.PersonalInfo.Location = msgx.PersonalInfo.Location; } catch { }
+                                                        try { msgx1.PersonalInfo.Notes = msgx.PersonalInfo.Notes; } catch { }
+                                                        try { msgx1.PersonalInfo.PersonalHomePage = msgx.PersonalInfo.PersonalHomePage; } catch { }
+                                                        try { msgx1.PersonalInfo.SpouseName = msgx.PersonalInfo.SpouseName; } catch { }
+                                                        try { msgx1.PhysicalAddresses.HomeAddress = msgx.PhysicalAddresses.HomeAddress; } catch { }
+                                                        try { msgx1.PhysicalAddresses.OtherAddress = msgx.PhysicalAddresses.OtherAddress; } catch { }
+                                                        try { msgx1.PhysicalAddresses.WorkAddress = msgx.PhysicalAddresses.WorkAddress; } catch { }
+                                                        try { msgx1.ProfessionalInfo.Assistant = msgx.ProfessionalInfo.Assistant; } catch { }
+                                                        try { msgx1.ProfessionalInfo.CompanyName = msgx.ProfessionalInfo.CompanyName; } catch { }
+                                                        try { msgx1.ProfessionalInfo.DepartmentName = msgx.ProfessionalInfo.DepartmentName; } catch { }
+                                                        try { msgx1.ProfessionalInfo.ManagerName = msgx.ProfessionalInfo.ManagerName; } catch { }
+                                                        try { msgx1.ProfessionalInfo.OfficeLocation = msgx.ProfessionalInfo.OfficeLocation; } catch { }
+                                                        try { msgx1.ProfessionalInfo.Profession = msgx.ProfessionalInfo.Profession; } catch { }
+                                                        try { msgx1.ProfessionalInfo.Title = msgx.ProfessionalInfo.Title; } catch { }
+                                                        try { msgx1.Subject = msgx.Subject; } catch { }
+                                                        try { msgx1.Telephones.AssistantTelephoneNumber = msgx.Telephones.AssistantTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.Business2TelephoneNumber = msgx.Telephones.Business2TelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.BusinessTelephoneNumber = msgx.Telephones.BusinessTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.CallbackTelephoneNumber = msgx.Telephones.CallbackTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.CarTelephoneNumber = msgx.Telephones.CarTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.CompanyMainTelephoneNumber = msgx.Telephones.CompanyMainTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.DefaultTelephoneNumber = msgx.Telephones.DefaultTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.Home2TelephoneNumber = msgx.Telephones.Home2TelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.HomeTelephoneNumber = msgx.Telephones.HomeTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.MobileTelephoneNumber = msgx.Telephones.MobileTelephoneNumber; } catch { }
+                                                        try { msgx1.Telephones.PrimaryTelephoneNumber = msgx.Telephones.PrimaryTelephoneNumber; } catch { }
+                                                        try { msgx1.ElectronicAddresses.BusinessFax = msgx.ElectronicAddresses.BusinessFax; } catch { }
+                                                        try { msgx1.ElectronicAddresses.DefaultEmailAddress = msgx.ElectronicAddresses.DefaultEmailAddress; } catch { }
+                                                        try { msgx1.ElectronicAddresses.Email1 = msgx.ElectronicAddresses.Email1; } catch { }
+                                                        try { msgx1.ElectronicAddresses.Email2 = msgx.ElectronicAddresses.Email2; } catch { }
+                                                        try { msgx1.ElectronicAddresses.Email3 = msgx.ElectronicAddresses.Email3; } catch { }
+                                                        try { msgx1.ElectronicAddresses.HomeFax = msgx.ElectronicAddresses.HomeFax; } catch { }
+                                                        try { msgx1.ElectronicAddresses.PrimaryFax = msgx.ElectronicAddresses.PrimaryFax; } catch { }
+
+                                                        Gfolder.AddMapiMessageItem(msgx1);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+                                                    catch
+                                                    {
+                                                        Gfolder.AddMapiMessageItem(curMsg);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+
+                                                }
+                                                else if (curMsg.MessageClass == "IPM.Appointment")
+                                                {
+                                                    FolderInfo tFolder = null;
+
+                                                    if (Gfolder == null)
+                                                    {
+                                                        tFolder = getFolderInfo(olFolderPath2, "cal");
+                                                        if (tFolder != null)
+                                                            tFolder.ChangeContainerClass("IPF.Appointment");
+                                                    }
+                                                    if (tFolder == null)
+                                                        tFolder = ToPST.CreatePredefinedFolder("Calendar", StandardIpmFolder.Appointments);
+
+                                                    MapiCalendar msgx = null;
+                                                    try
+                                                    {
+                                                        msgx = (MapiCalendar)curMsg.ToMapiMessageItem();
+                                                        MapiCalendar msgx1 = new MapiCalendar();
+
+                                                        try { msgx1.StartDate = ConvertOlmTimeToUtc(msgx.StartDate); } catch { }
+                                                        try { msgx1.EndDate = ConvertOlmTimeToUtc(msgx.EndDate); } catch { }
+                                                        try { msgx1.SetBodyContent(msgx.Body, BodyContentType.Html); } catch { }
+                                                        try { msgx1.Subject = msgx.Subject; } catch { }
+                                                        try { msgx1.Location = msgx.Location; } catch { }
+                                                        try { msgx1.IsAllDay = msgx.IsAllDay; } catch { }
+                                                        try { msgx1.Attendees = msgx.Attendees; } catch { }
+                                                        if (Program.isTimeZoneUsed && Program.selectedTimeZone != null)
+                                                        {
+                                                            try
+                                                            {
+                                                                MapiCalendarTimeZone mz1 = new MapiCalendarTimeZone(Program.selectedTimeZone);
+                                                                msgx1.EndDateTimeZone = mz1;
+                                                                msgx1.StartDateTimeZone = mz1;
+                                                            }
+                                                            catch
+                                                            {
+                                                            }
+                                                        }
+                                                        bool procssItem = true;
+                                                        if (Program.isDateFilterSelected)
+                                                        {
+                                                            DateTime thisD = DateTime.Now;
+                                                            try { thisD = msgx1.StartDate; } catch { try { thisD = msgx1.EndDate; } catch { } }
+
+                                                            if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
+                                                                procssItem = true;
+                                                            else
+                                                                procssItem = false;
+                                                        }
+                                                        try
+                                                        {
+                                                            if (procssItem)
+                                                                tFolder.AddMapiMessageItem(msgx1);
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                        ShowMessage(incrTOTAL, "Calendar", 0);
+                                                    }
+                                                    catch
+                                                    {
+                                                        Gfolder.AddMapiMessageItem(curMsg);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+                                                }
+                                                else if (curMsg.MessageClass == "IPM.Task")
+                                                {
+                                                    if (Gfolder == null)
+                                                    {
+                                                        Gfolder = ToPST.GetPredefinedFolder(StandardIpmFolder.Tasks);
+                                                        if (Gfolder == null)
+                                                            Gfolder = ToPST.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
+                                                    }
+                                                    MapiTask msgx = null;
+                                                    try
+                                                    {
+                                                        msgx = (MapiTask)curMsg.ToMapiMessageItem();
+                                                        Gfolder.AddMapiMessageItem(msgx);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+                                                    catch
+                                                    {
+                                                        Gfolder.AddMapiMessageItem(curMsg);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+                                                }
+
+                                                else if (curMsg.MessageClass == "IPM.StickyNote")
+                                                {
+                                                    if (Gfolder == null)
+                                                    {
+                                                        Gfolder = ToPST.GetPredefinedFolder(StandardIpmFolder.Notes);
+                                                        if (Gfolder == null)
+                                                            Gfolder = ToPST.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
+                                                    }
+                                                    MapiNote msgx = null;
+                                                    try
+                                                    {
+                                                        msgx = (MapiNote)curMsg.ToMapiMessageItem();
+                                                        Gfolder.AddMapiMessageItem(msgx);
+                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                    }
+                                                    catch
+                                                    {
+
+                                                        try
+                                                        {
+                                                            Gfolder.AddMapiMessageItem(curMsg);
+                                                            ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                    }
+
+                                                }
+                                                else
+                                                {
+                                                    if (Gfolder == null)
+                                                    {
+                                                        if (!Program.IgnoreEmpty || olmFolder.HasMessages)
+                                                            Gfolder = getFolderInfo(olFolderPath2,string.Empty);
+                                                    }
+                                                    if (Gfolder == null)
+                                                    {
+                                                        try { File.AppendAllText(Program.LogPATH, "PST folder null for path: " + olFolderPath2 + Environment.NewLine); } catch { }
+                                                    }
+                                                    try
+                                                    {
+                                                        if (Gfolder == null)
+                                                            continue;
+                                                        MailConversionOptions mco = new MailConversionOptions();
+                                                        mco.PreserveEmbeddedMessageFormat = true;
+                                                        MailMessage temp1 = curMsg.ToMailMessage(mco);
+                                                        // Ensure attachments from MapiMessage are preserved in MailMessage
+                                                        try
+                                                        {
+                                                            if (curMsg.Attachments != null && curMsg.Attachments.Count > 0 &&
+                                                                (temp1.Attachments == null || temp1.Attachments.Count < curMsg.Attachments.Count))
+                                                            {
+                                                                for (int ai = 0; ai < curMsg.Attachments.Count; ai++)
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        var att = curMsg.Attachments[ai];
+                                                                        string fname = (att.LongFileName ?? att.FileName) ?? "attachment";
+                                                                        var ms = new System.IO.MemoryStream();
+                                                                        att.Save(ms);
+                                                                        ms.Position = 0;
+                                                                        temp1.Attachments.Add(new Aspose.Email.Attachment(ms, fname));
+                                                                    }
+                                                                    catch { }
+                                                                }
+                                                            }
+                                                        }
+                                                        catch { }
+                                                        try
+                                                        {
+                                                            try { senderEmailAddress = temp1.From.Address; } catch { }
+                                                            temp1.Headers["From"] = temp1.From.DisplayName;
+                                                            temp1.IsDraft = false;
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                        MapiConversionOptions mco2 = new MapiConversionOptions();
+                                                        mco2.PreserveEmbeddedMessageFormat = true;
+                                                        mco2.Format = OutlookMessageFormat.Unicode;
+                                                        curMsg = MapiMessage.FromMailMessage(temp1, mco2);
+                                                        try
+                                                        {
+                                                            if (!string.IsNullOrEmpty(temp1.Subject))
+                                                            {
+                                                                curMsg.Subject = temp1.Subject;
+                                                            }
+                                                            if (temp1.From != null && !string.IsNullOrEmpty(temp1.From.DisplayName))
+                                                            {
+                                                                curMsg.SenderName = temp1.From.DisplayName;
+                                                            }
+                                                        }
+                                                        catch { }
+                                                        try
+                                                        {
+                                                            curMsg.DeliveryTime = ConvertOlmTimeToUtc(curMsg.DeliveryTime);
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+
+                                                        try
+                                                        {
+                                                            curMsg.ClientSubmitTime = ConvertOlmTimeToUtc(curMsg.ClientSubmitTime);
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                        try
+                                                        {
+                                                            curMsg.SenderEmailAddress = senderEmailAddress;
+                                                            curMsg.SenderSmtpAddress = senderEmailAddress;
+                                                            curMsg.SentRepresentingEmailAddress = senderEmailAddress;
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                        bool processItem = true;
+                                                        if (Program.isDateFilterSelected)
+                                                        {
+                                                            DateTime thisD = DateTime.Now;
+                                                            try { thisD = curMsg.DeliveryTime; } catch { try { thisD = curMsg.ClientSubmitTime; } catch { } }
+
+                                                            if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
+                                                                processItem = true;
+                                                            else
+                                                                processItem = false;
+                                                        }
+
+                                                        if (processItem)
+                                                            Gfolder.AddMapiMessageItem(curMsg);
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+                                                    ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                }
+                                            }
+                                            incrTOTAL++;
+                                            if (incrTOTAL % 50 == 0)
+                                                Application.DoEvents();
+
+                                            if (Program.isDemo)
+                                            {
+                                                if (incrAtt >= 10)
+                                                    break;
+                                            }
+                                        }
+                                        catch (Exception exxx)
+                                        {
+                                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + exxx.ToString() + "[[[" + olFolderPath2 + "]]]"); } catch { }
+                                        }
+
+
+
+                                    }
+                                }
+                                catch (Exception ex)
+                                {
+                                    try { File.AppendAllText(Program.LogPATH, "Message conversion error [" + olFolderPath2 + "]: " + ex.ToString() + Environment.NewLine); } catch { }
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + ex.ToString() + "[[[" + olFolderPath2 + "]]]"); } catch { }
+                        }
+                        finally
+                        {
+                            if (Program.OutputType == "mbox" && Program.MType == "multiple" && singleMboxWriter != null)
+                            {
+                                try { singleMboxWriter.Dispose(); } catch { }
+                                singleMboxWriter = null;
+                            }
+                        }
+                    }
+                    catch (Exception exd)
+                    {
+                        try { System.IO.File.AppendAllText(Program.LogPATH, exd.ToString()); } catch { }
+                    }
+                }
+            }
+            catch (Exception exd)
+            {
+                try { System.IO.File.AppendAllText(Program.LogPATH, exd.ToString()); } catch { }
+            }
+            finally
+            {
+                try
+                {
+                    if (Gstorage != null)
+                    {
+                        Gstorage.Dispose();
+                        Gstorage = null;
+                    }
+                }
+                catch
+                {
+                }
+                try
+                {
+                    if (_convertOlmStream != null)
+                    {
+                        _convertOlmStream.Dispose();
+                        _convertOlmStream = null;
+                    }
+                }
+                catch
+                {
+                }
+                try
+                {
+                    if (Program.OutputType == "pst" && ToPST != null)
+                    {
+                        ToPST.Dispose();
+                        ToPST = null;
+                    }
+                }
+                catch
+                {
+                }
+                try
+                {
+                    if (Program.OutputType == "mbox" && Program.MType=="single" && mbsw != null)
+                    {
+                        mbsw.Dispose();
+                        mbsw = null;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+        private FolderInfo getFolderInfo(string selectedPTH, string type)
+        {
+            try
+            {
+                FolderInfo fi = null, Gfolder = null;
+                FolderInfo rootFolder = ToPST.RootFolder;
+                string strNewFolder = selectedPTH;
+
+                string[] strPart = strNewFolder.Split('\\');
+                bool fst = true;
+                foreach (string strF in strPart)
+                {
+                    if (fst)
+                    {
+                        if (fi == null)
+                        {
+                            fi = rootFolder.GetSubFolder(UpperBoth(strF.Trim()));
+                        }
+                        if (fi == null)
+                        {
+                            if (type == string.Empty)
+                                fi = rootFolder.AddSubFolder(UpperBoth(strF.Trim()));
+                            else
+                                fi = rootFolder.AddSubFolder(UpperBoth(strF.Trim()), "IPF.Appointment");
+                        }
+                        fst = false;
+                        Gfolder = fi;
+                    }
+                    else
+                    {
+                        fi = Gfolder.GetSubFolder(UpperBoth(strF.Trim()));
+                        if (fi == null)
+                        {
+                            if (type == string.Empty)
+                                fi = Gfolder.AddSubFolder(UpperBoth(strF.Trim()));
+                            else
+                                fi = Gfolder.AddSubFolder(UpperBoth(strF.Trim()), "IPF.Appointment");
+                        }
+                        Gfolder = fi;
+                    }
+                }
+                if (Gfolder == null)
+                    return fi;
+                else
+                    return Gfolder;
+            }
+            catch (Exception ex)
+            {
+                try { System.IO.File.AppendAllText(Program.LogPATH, ex.ToString()); } catch { }
+            }
+            return null;
+        }
+        private static DateTime ConvertOlmTimeToUtc(DateTime dateTime)
+        {
+            if (!Program.isTimeZoneUsed || Program.selectedTimeZone == null)
+                return dateTime;
+            try
+            {
+                if (dateTime.Kind == DateTimeKind.Utc)
+                    return dateTime;
+
+                DateTime unspecified = DateTime.SpecifyKind(dateTime, DateTimeKind.Unspecified);
+                return TimeZoneInfo.ConvertTimeToUtc(unspecified, Program.selectedTimeZone);
+            }
+            catch
+            {
+                return dateTime;
+            }
+        }
+
+        public static bool IsValidFilename(string testName)
+        {
+            Regex containsABadCharacter = new Regex("[" + Regex.Escape(new string(Path.GetInvalidFileNameChars())) + "]");
+            if (containsABadCharacter.IsMatch(testName)) { return false; };
+            return true;
+        }
+        public string GetSafeFilename(string filename)
+        {
+            try
+            {
+                return string.Join("_", filename.Split(System.IO.Path.GetInvalidFileNameChars()));
+            }
+            catch
+            {
+            }
+            return string.Empty;
+        }
+        private void ShowMessage(int counter, string DFolder,int attCount)
+        {
+            try
+            {
+                if (txtFolder.InvokeRequired)
+                {
+                    _ShowMessage underLine = new _ShowMessage(ShowMessage);
+                    Invoke(underLine, new object[] { counter, DFolder,attCount });
+                }
+                else
+                {
+                    if (counter == 0)
+                    {
+                        txtFolder.Text = "Loading...please wait...";
+                        progressBar1.Visible = false;
+                        progressBar2.Visible = true;
+                        btnConvertNow.Enabled = false;
+                    }
+                    else if (counter == 1)
+                    {
+                        txtFolder.Text = "1 message processed";
+                    }
+                    else if (counter == -2)
+                    {
+                        btnConvertNow.Enabled = true;
+                        if(Program.isDemo)
+                            txtFolder.Text = "Top 10 messages per folder got processed";
+                        else
+                            txtFolder.Text = "All messages processed";
+
+                        progressBar1.Visible = true;
+                        progressBar2.Visible = false;
+
+                        if (attCount > 0)
+                        {
+                            if (Program.isDemo)
+                                txtFolder.Text = "Top 10 attachments extracted in trial version";
+                            else
+                                txtFolder.Text = txtFolder.Text + " [" + attCount.ToString() + "] attachments found";
+                        }
+
+                        try
+                        {
+                            File.AppendAllText(Program.LogPATH, Environment.NewLine + "End logs...");
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    else
+                    {
+                        string msg = counter.ToString() + " messages processed";
+                        if (DFolder != string.Empty)
+                            msg = msg + "(" + DFolder + ")";
+                        txtFolder.Text = msg;
+                        if (attCount > 0)
+                            txtFolder.Text = txtFolder.Text + " [" + attCount.ToString() + "] attachments found";
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+        private void ConvertForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                try
+                {
+                    if (thALL != null && thALL.IsAlive)
+                        thALL.Abort();
+                }
+                catch { }
+                if (Gstorage != null)
+                {
+                    Gstorage.Dispose();
+                    Gstorage = null;
+                }
+                if (_convertOlmStream != null)
+                {
+                    try { _convertOlmStream.Dispose(); } catch { }
+                    _convertOlmStream = null;
+                }
+            }
+            catch
+            {
+            }
+        }
+        private void chkDateFilter_Click(object sender, EventArgs e)
+        {
+            if (Program.isDemo)
+            {
+                MessageBox.Show("This feature is not available in trial version." + Environment.NewLine + "To activate this feature, kindly purchase the full version");
+                chkDateFilter.Checked = false;
+                return;
+            }
+
+            if (isDateRangeEnable)
+            {
+                lblStartDate.Enabled = chkDateFilter.Checked;
+                lblEndDate.Enabled = chkDateFilter.Checked;
+                dpStartDate.Enabled = chkDateFilter.Checked;
+                dpEndDate.Enabled = chkDateFilter.Checked;
+            }
+            else
+                MessageBox.Show("Sorry!! This feature is available in professional version only");
+        }
+        private void rdIMap_Click(object sender, EventArgs e)
+        {
+            txtOutput.Visible = false;
+            btnBrowse.Visible = false;
+            AuthenticateAccount aa = new AuthenticateAccount();
+            aa.ShowDialog();
+        }
+        private void UploadEML_Default_Folder(MailMessage mess, string dirNamex)
+        {
+            string dirName = dirNamex.Replace("\\", "/");
+            ImapFolderInfo ifi = null;
+            string[] sbname = dirName.Split('/');
+
+            string dirm = string.Empty;
+            int i = 0;
+            foreach (string s in sbname)
+            {
+                if (i++ == 0)
+                    dirm = s;
+                else
+                    dirm = dirm + "/" + s;
+
+                ifi = Program.client.GetFolderInfo(dirm);
+                if (ifi == null)
+                {
+                    try
+                    {
+                        Program.client.CreateFolder(dirm);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            try
+            {
+                Program.client.AppendMessage(dirm, mess);
+            }
+            catch (Exception ex)
+            {
+                File.AppendAllText(Program.LogPATH, ex.ToString());
+            }
+        }
+        string firstFolder = string.Empty;
+        private void UploadEML(MailMessage mess, string dirName)
+        {
+            try
+            {
+                string dirm1 = string.Empty;
+                string dirm2 = string.Empty;
+                string dirm3 = dirName;
+                string tout = string.Empty;
+                tout = Program.strNewFolder;
+                tout = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(tout.ToLower());
+                tout = tout.Replace("/\\", "/");
+                tout = tout.Replace("\\", "/");
+
+                dirm3 = dirm3.Replace("/\\", "/");
+                dirm3 = dirm3.Replace("\\", "/");
+                if (dirm3.StartsWith("/"))
+                    dirm3 = dirm3.Substring(1, dirm3.Length - 1);
+                if (dirm3.EndsWith("/"))
+                    dirm3 = dirm3.Substring(0, dirm3.Length - 1);
+
+                string[] sbname = dirm3.Split('/');
+                string dirm = string.Empty;
+                int i = 0;
+                ImapFolderInfo ifi = null;
+                bool isCreateFolder = false;
+
+                if (Program.isNewFolder)
+                {
+                    Program.isNewFolder = false;
+                    string dirmfs = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(Program.strNewFolder.ToLower());
+                    dirmfs = RemoveHASH(dirmfs);
+                    try
+                    {
+                        if (dirmfs != firstFolder)
+                        {
+                            ifi = Program.client.GetFolderInfo(dirmfs);
+                            isCreateFolder = true;
+                            firstFolder = dirmfs;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    if (ifi == null && isCreateFolder)
+                    {
+                        try
+                        {
+                            Program.client.CreateFolder(dirmfs);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+
+                foreach (string s in sbname)
+                {
+                    if (i++ == 0)
+                        dirm = s;
+                    else
+                        dirm = dirm + "/" + s;
+
+                    dirm2 = Program.strNewFolder + "/" + dirm;
+                    dirm2 = dirm2.Replace("/\\", "/");
+                    dirm2 = dirm2.Replace("\\", "/");
+                    dirm2 = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(dirm2.ToLower());
+
+                    isCreateFolder = false;
+                    dirm2 = RemoveHASH(dirm2);
+                    try
+                    {
+                        if (secondFolder != dirm2)
+                        {
+                            ifi = Program.client.GetFolderInfo(dirm2);
+                            isCreateFolder = true;
+                            secondFolder = dirm2;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    if (ifi == null && isCreateFolder)
+                    {
+                        try
+                        {
+                            Program.client.CreateFolder(dirm2);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                try
+                {
+                    Program.client.AppendMessage(dirm2, mess);
+                }
+                catch (Exception ex)
+                {
+                    try
+                    {
+                        try
+                        {
+                            Program.client.AppendMessage(dirm2, mess);
+                        }
+                        catch
+                        {
+                            File.AppendAllText(Program.LogPATH, ex.ToString());
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    File.AppendAllText(Program.LogPATH, ex.ToString());
+                }
+                catch
+                {
+                }
+            }
+        }
+        private String RemoveHASH(string str)
+        {
+            string out1 = str;
+            out1 = out1.Replace("\\", "/");
+            out1 = out1.Replace("//", "/");
+
+            if (out1.StartsWith("/"))
+                out1 = out1.Substring(1, out1.Length - 1);
+            if (out1.EndsWith("/"))
+                out1 = out1.Substring(0, out1.Length - 1);
+
+            return out1;
+        }
+        private void rdExtractAttachment_Click(object sender, EventArgs e)
+        {
+            txtOutput.Visible = true;
+            btnBrowse.Visible = true;
+            AttachmentFilter af = new AttachmentFilter();
+            af.ShowDialog();
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            timer1.Enabled = false;
+            try
+            {
+                if (Program.arrPurchasedLicense.Count == 0)
+                {
+                    MessageBox.Show("Please activate atleast one license");
+                    ActivateFeature af = new ActivateFeature();
+                    af.ShowDialog();
+                    checkLicense();
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}
