@@ -1,18 +1,7 @@
-namespace OstFileExporter
+namespace OLMFileExporter
 {
     partial class MainForm
     {
-        private System.ComponentModel.IContainer components = null;
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -125,6 +114,31 @@ namespace OstFileExporter
             this.saveFileDialog3 = new System.Windows.Forms.SaveFileDialog();
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.menuICS = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparatorLayout = new System.Windows.Forms.ToolStripSeparator();
+            this.btnLayoutToggle = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.btnActivateNewFeature = new System.Windows.Forms.ToolStripButton();
+            this.viewLayoutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.layoutHorizontalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.layoutVerticalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.flowLayoutNav = new System.Windows.Forms.FlowLayoutPanel();
+            this.btnNavAll = new System.Windows.Forms.Button();
+            this.btnNavMail = new System.Windows.Forms.Button();
+            this.btnNavCalendar = new System.Windows.Forms.Button();
+            this.btnNavContacts = new System.Windows.Forms.Button();
+            this.btnNavTasks = new System.Windows.Forms.Button();
+            this.btnNavNotes = new System.Windows.Forms.Button();
+            this.btnNavJournal = new System.Windows.Forms.Button();
+            this.chkShowSubfolders = new System.Windows.Forms.CheckBox();
+            this.chkShowAllFolders = new System.Windows.Forms.CheckBox();
+            this.pnlFileLoading = new System.Windows.Forms.Panel();
+            this.progressBarFile = new System.Windows.Forms.ProgressBar();
+            this.lblFileLoadPercent = new System.Windows.Forms.Label();
+            this.contextMenuStripTree = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.mnuExpandAll = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCollapseAll = new System.Windows.Forms.ToolStripMenuItem();
+            this.lblMess = new System.Windows.Forms.TextBox();
+            this.timer3 = new System.Windows.Forms.Timer(this.components);
             this.toolStrip1.SuspendLayout();
             this.menuStrip1.SuspendLayout();
             this.panel2.SuspendLayout();
@@ -144,6 +158,9 @@ namespace OstFileExporter
             this.contextMenuStrip1.SuspendLayout();
             this.panel3.SuspendLayout();
             this.contextMenuStrip2.SuspendLayout();
+            this.flowLayoutNav.SuspendLayout();
+            this.pnlFileLoading.SuspendLayout();
+            this.contextMenuStripTree.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolStrip1
@@ -162,7 +179,11 @@ namespace OstFileExporter
             this.toolStripSeparator5,
             this.toolStripButton3,
             this.toolStripSeparator7,
-            this.btnExit});
+            this.btnExit,
+            this.toolStripSeparatorLayout,
+            this.btnLayoutToggle,
+            this.toolStripSeparator1,
+            this.btnActivateNewFeature});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -266,6 +287,7 @@ namespace OstFileExporter
             this.menuStrip1.BackColor = System.Drawing.Color.Gainsboro;
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
+            this.viewLayoutToolStripMenuItem,
             this.aboutToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -363,6 +385,8 @@ namespace OstFileExporter
             // splitContainer1.Panel1
             // 
             this.splitContainer1.Panel1.Controls.Add(this.treeViewLeftMenu);
+            this.splitContainer1.Panel1.Controls.Add(this.flowLayoutNav);
+            this.splitContainer1.Panel1.Controls.Add(this.pnlFileLoading);
             // 
             // splitContainer1.Panel2
             // 
@@ -375,6 +399,8 @@ namespace OstFileExporter
             // 
             this.treeViewLeftMenu.BackColor = System.Drawing.Color.White;
             this.treeViewLeftMenu.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.treeViewLeftMenu.CheckBoxes = true;
+            this.treeViewLeftMenu.ContextMenuStrip = this.contextMenuStripTree;
             this.treeViewLeftMenu.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeViewLeftMenu.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F);
             this.treeViewLeftMenu.ForeColor = System.Drawing.Color.Black;
@@ -445,6 +471,7 @@ namespace OstFileExporter
             this.treeViewLeftMenu.Size = new System.Drawing.Size(261, 585);
             this.treeViewLeftMenu.TabIndex = 9;
             this.treeViewLeftMenu.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeViewLeftMenu_AfterSelect);
+            this.treeViewLeftMenu.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.treeViewLeftMenu_BeforeExpand);
             // 
             // imageList1
             // 
@@ -686,6 +713,7 @@ namespace OstFileExporter
             // 
             this.panel3.BackColor = System.Drawing.SystemColors.Control;
             this.panel3.Controls.Add(this.linkLog);
+            this.panel3.Controls.Add(this.lblMess);
             this.panel3.Controls.Add(this.lblLog);
             this.panel3.Controls.Add(this.label1);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -761,6 +789,215 @@ namespace OstFileExporter
             this.menuICS.Size = new System.Drawing.Size(132, 22);
             this.menuICS.Text = "Save as ICS";
             // 
+            // toolStripSeparatorLayout
+            // 
+            this.toolStripSeparatorLayout.Name = "toolStripSeparatorLayout";
+            this.toolStripSeparatorLayout.Size = new System.Drawing.Size(6, 35);
+            // 
+            // btnLayoutToggle
+            // 
+            this.btnLayoutToggle.Name = "btnLayoutToggle";
+            this.btnLayoutToggle.Size = new System.Drawing.Size(120, 32);
+            this.btnLayoutToggle.Text = "Layout: Top/Bottom";
+            this.btnLayoutToggle.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
+            this.btnLayoutToggle.Click += new System.EventHandler(this.btnLayoutToggle_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 35);
+            // 
+            // btnActivateNewFeature
+            // 
+            this.btnActivateNewFeature.Name = "btnActivateNewFeature";
+            this.btnActivateNewFeature.Size = new System.Drawing.Size(60, 32);
+            this.btnActivateNewFeature.Text = "Activate";
+            this.btnActivateNewFeature.TextDirection = System.Windows.Forms.ToolStripTextDirection.Horizontal;
+            // 
+            // viewLayoutToolStripMenuItem
+            // 
+            this.viewLayoutToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.layoutHorizontalToolStripMenuItem,
+            this.layoutVerticalToolStripMenuItem});
+            this.viewLayoutToolStripMenuItem.Name = "viewLayoutToolStripMenuItem";
+            this.viewLayoutToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.viewLayoutToolStripMenuItem.Text = "View";
+            // 
+            // layoutHorizontalToolStripMenuItem
+            // 
+            this.layoutHorizontalToolStripMenuItem.Name = "layoutHorizontalToolStripMenuItem";
+            this.layoutHorizontalToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.layoutHorizontalToolStripMenuItem.Text = "Layout: Top/Bottom";
+            this.layoutHorizontalToolStripMenuItem.Click += new System.EventHandler(this.layoutHorizontalToolStripMenuItem_Click);
+            // 
+            // layoutVerticalToolStripMenuItem
+            // 
+            this.layoutVerticalToolStripMenuItem.Name = "layoutVerticalToolStripMenuItem";
+            this.layoutVerticalToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.layoutVerticalToolStripMenuItem.Text = "Layout: Left/Right";
+            this.layoutVerticalToolStripMenuItem.Click += new System.EventHandler(this.layoutVerticalToolStripMenuItem_Click);
+            // 
+            // flowLayoutNav
+            // 
+            this.flowLayoutNav.AutoSize = true;
+            this.flowLayoutNav.Controls.Add(this.btnNavAll);
+            this.flowLayoutNav.Controls.Add(this.btnNavMail);
+            this.flowLayoutNav.Controls.Add(this.btnNavCalendar);
+            this.flowLayoutNav.Controls.Add(this.btnNavContacts);
+            this.flowLayoutNav.Controls.Add(this.btnNavTasks);
+            this.flowLayoutNav.Controls.Add(this.btnNavNotes);
+            this.flowLayoutNav.Controls.Add(this.btnNavJournal);
+            this.flowLayoutNav.Controls.Add(this.chkShowSubfolders);
+            this.flowLayoutNav.Controls.Add(this.chkShowAllFolders);
+            this.flowLayoutNav.Dock = System.Windows.Forms.DockStyle.Top;
+            this.flowLayoutNav.Name = "flowLayoutNav";
+            this.flowLayoutNav.Size = new System.Drawing.Size(261, 124);
+            this.flowLayoutNav.TabIndex = 10;
+            // 
+            // btnNavAll
+            // 
+            this.btnNavAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavAll.Name = "btnNavAll";
+            this.btnNavAll.Size = new System.Drawing.Size(80, 25);
+            this.btnNavAll.TabIndex = 0;
+            this.btnNavAll.Text = "All";
+            this.btnNavAll.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavMail
+            // 
+            this.btnNavMail.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavMail.Name = "btnNavMail";
+            this.btnNavMail.Size = new System.Drawing.Size(80, 25);
+            this.btnNavMail.TabIndex = 1;
+            this.btnNavMail.Text = "Mail";
+            this.btnNavMail.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavCalendar
+            // 
+            this.btnNavCalendar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavCalendar.Name = "btnNavCalendar";
+            this.btnNavCalendar.Size = new System.Drawing.Size(80, 25);
+            this.btnNavCalendar.TabIndex = 2;
+            this.btnNavCalendar.Text = "Calendar";
+            this.btnNavCalendar.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavContacts
+            // 
+            this.btnNavContacts.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavContacts.Name = "btnNavContacts";
+            this.btnNavContacts.Size = new System.Drawing.Size(80, 25);
+            this.btnNavContacts.TabIndex = 3;
+            this.btnNavContacts.Text = "Contacts";
+            this.btnNavContacts.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavTasks
+            // 
+            this.btnNavTasks.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavTasks.Name = "btnNavTasks";
+            this.btnNavTasks.Size = new System.Drawing.Size(80, 25);
+            this.btnNavTasks.TabIndex = 4;
+            this.btnNavTasks.Text = "Tasks";
+            this.btnNavTasks.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavNotes
+            // 
+            this.btnNavNotes.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavNotes.Name = "btnNavNotes";
+            this.btnNavNotes.Size = new System.Drawing.Size(80, 25);
+            this.btnNavNotes.TabIndex = 5;
+            this.btnNavNotes.Text = "Notes";
+            this.btnNavNotes.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // btnNavJournal
+            // 
+            this.btnNavJournal.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnNavJournal.Name = "btnNavJournal";
+            this.btnNavJournal.Size = new System.Drawing.Size(80, 25);
+            this.btnNavJournal.TabIndex = 6;
+            this.btnNavJournal.Text = "Journal";
+            this.btnNavJournal.Click += new System.EventHandler(this.btnNav_Click);
+            // 
+            // chkShowSubfolders
+            // 
+            this.chkShowSubfolders.AutoSize = true;
+            this.chkShowSubfolders.Checked = true;
+            this.chkShowSubfolders.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkShowSubfolders.Name = "chkShowSubfolders";
+            this.chkShowSubfolders.TabIndex = 7;
+            this.chkShowSubfolders.Text = "Show subfolders";
+            this.chkShowSubfolders.CheckedChanged += new System.EventHandler(this.chkShowSubfolders_CheckedChanged);
+            // 
+            // chkShowAllFolders
+            // 
+            this.chkShowAllFolders.AutoSize = true;
+            this.chkShowAllFolders.Name = "chkShowAllFolders";
+            this.chkShowAllFolders.TabIndex = 8;
+            this.chkShowAllFolders.Text = "Show all folders";
+            this.chkShowAllFolders.CheckedChanged += new System.EventHandler(this.chkShowAllFolders_CheckedChanged);
+            // 
+            // pnlFileLoading
+            // 
+            this.pnlFileLoading.Controls.Add(this.progressBarFile);
+            this.pnlFileLoading.Controls.Add(this.lblFileLoadPercent);
+            this.pnlFileLoading.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnlFileLoading.Name = "pnlFileLoading";
+            this.pnlFileLoading.Size = new System.Drawing.Size(261, 44);
+            this.pnlFileLoading.TabIndex = 11;
+            this.pnlFileLoading.Visible = false;
+            // 
+            // progressBarFile
+            // 
+            this.progressBarFile.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.progressBarFile.Name = "progressBarFile";
+            this.progressBarFile.Size = new System.Drawing.Size(261, 18);
+            this.progressBarFile.TabIndex = 0;
+            // 
+            // lblFileLoadPercent
+            // 
+            this.lblFileLoadPercent.AutoSize = true;
+            this.lblFileLoadPercent.Location = new System.Drawing.Point(5, 5);
+            this.lblFileLoadPercent.Name = "lblFileLoadPercent";
+            this.lblFileLoadPercent.TabIndex = 1;
+            this.lblFileLoadPercent.Text = "Loading file... 0%";
+            // 
+            // contextMenuStripTree
+            // 
+            this.contextMenuStripTree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuExpandAll,
+            this.mnuCollapseAll});
+            this.contextMenuStripTree.Name = "contextMenuStripTree";
+            this.contextMenuStripTree.Size = new System.Drawing.Size(137, 48);
+            // 
+            // mnuExpandAll
+            // 
+            this.mnuExpandAll.Name = "mnuExpandAll";
+            this.mnuExpandAll.Size = new System.Drawing.Size(136, 22);
+            this.mnuExpandAll.Text = "Expand All";
+            this.mnuExpandAll.Click += new System.EventHandler(this.mnuExpandAll_Click);
+            // 
+            // mnuCollapseAll
+            // 
+            this.mnuCollapseAll.Name = "mnuCollapseAll";
+            this.mnuCollapseAll.Size = new System.Drawing.Size(136, 22);
+            this.mnuCollapseAll.Text = "Collapse All";
+            this.mnuCollapseAll.Click += new System.EventHandler(this.mnuCollapseAll_Click);
+            // 
+            // lblMess
+            // 
+            this.lblMess.BackColor = System.Drawing.SystemColors.Control;
+            this.lblMess.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.lblMess.Location = new System.Drawing.Point(900, 8);
+            this.lblMess.Name = "lblMess";
+            this.lblMess.ReadOnly = true;
+            this.lblMess.Size = new System.Drawing.Size(380, 15);
+            this.lblMess.TabIndex = 9;
+            // 
+            // timer3
+            // 
+            this.timer3.Enabled = true;
+            this.timer3.Interval = 1000;
+            this.timer3.Tick += new System.EventHandler(this.timer3_Tick);
+            // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -802,68 +1039,25 @@ namespace OstFileExporter
             this.panel3.ResumeLayout(false);
             this.panel3.PerformLayout();
             this.contextMenuStrip2.ResumeLayout(false);
+            this.flowLayoutNav.ResumeLayout(false);
+            this.flowLayoutNav.PerformLayout();
+            this.pnlFileLoading.ResumeLayout(false);
+            this.pnlFileLoading.PerformLayout();
+            this.contextMenuStripTree.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
         }
 
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
-        private System.Windows.Forms.ToolStripButton btnAddFile;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.SplitContainer splitContainer2;
-        private System.Windows.Forms.TreeView treeViewLeftMenu;
-        private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.WebBrowser lblTextBody;
-        private System.Windows.Forms.ToolStripButton btnBuyNow;
-        private System.Windows.Forms.ToolStripButton btnSupport;
         private System.Windows.Forms.ToolStripButton btnExit;
-        private System.Windows.Forms.ToolStripButton btnSave;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
-        private System.Windows.Forms.ToolStripButton toolStripButton3;
-        private System.Windows.Forms.Label lblDate;
-        private System.Windows.Forms.PictureBox picAvatar;
-        private System.Windows.Forms.PictureBox picAttachment;
-        private System.Windows.Forms.Label lblAttachment;
         private System.Windows.Forms.GroupBox grpPreview;
-        private System.Windows.Forms.Panel pnlHeader;
-        private System.Windows.Forms.Label lblTo;
         private System.Windows.Forms.Label lblEmail;
-        private System.Windows.Forms.Label lblSubject;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.Timer timer2;
-        private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.GroupBox grpAttachment;
-        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ToolStripMenuItem buyNowToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem supportToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem exportToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem liveChatToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aboutUsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem contextMenuHTML;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog2;
-        private System.Windows.Forms.SaveFileDialog saveFileDialog3;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
-        private System.Windows.Forms.ToolStripMenuItem menuICS;
-        private System.Windows.Forms.ToolStripMenuItem toolMhtml;
         private System.Windows.Forms.DataGridViewTextBoxColumn To;
         private System.Windows.Forms.DataGridViewTextBoxColumn From;
         private System.Windows.Forms.DataGridViewTextBoxColumn Subject;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Body;
-        private System.Windows.Forms.Label lblLog;
-        private System.Windows.Forms.LinkLabel linkLog;
     }
 }

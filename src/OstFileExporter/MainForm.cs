@@ -10,100 +10,10 @@ using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Olm;
 
 
-namespace OstFileExporter
+namespace OLMFileExporter
 {
     public partial class MainForm : Form
     {
-        List<MailMessage> lstMail = new System.Collections.Generic.List<MailMessage>();
-        ArrayList arrFiles = new ArrayList();
-        System.Threading.Thread MainThread = null;
-        List<FolderInfoClass> lstFolderInfo = new System.Collections.Generic.List<FolderInfoClass>();
-        Aspose.Email.Storage.Olm.OlmStorage storage = null;
-        OlmFolder finalFolder = null;
-        ArrayList arr = new ArrayList();
-        Aspose.Email.Storage.Olm.OlmStorage Gstorage = null;
-        string nFolder = string.Empty;
-        string folderToSearch = string.Empty;
-        OlmFolder tempFolder = null;
-        string firstFolder = string.Empty;
-        string tempSearchFolder = string.Empty;
-        int arrIndex = 2;
-        string MHeader = string.Empty;
-        string MPreview = string.Empty;
-        bool show = false;
-        bool isPreview = false;
-
-        public MainForm()
-        {
-            InitializeComponent();
-        }
-
-        void ReadEncodedLicenceRead()
-        {
-            try
-            {
-                License licence = new License();
-                licence.SetLicense("Aspose.Email.lic");
-            }
-            catch
-            {
-            }
-        }
-
-        /// <summary>
-        /// Reading OLM File
-        /// </summary>
-        void ReadOLMFile()
-        {
-            try
-            {
-                string EXEPath = Program.OLMFile;
-                treeViewLeftMenu.Nodes.Clear();
-                TreeNode firstNode = treeViewLeftMenu.Nodes.Add("OLM File");
-                try
-                {
-                    storage = new OlmStorage(EXEPath);
-                }
-                catch (Exception ex)
-                {
-                }
-                if (storage == null)
-                    return;
-
-                foreach (var folder in storage.FolderHierarchy)
-                {
-                    var subnode = firstNode.Nodes.Add(folder.Name, folder.Name);
-                    if (folder.HasMessages)
-                        subnode.NodeFont = new Font(treeViewLeftMenu.Font, FontStyle.Bold);
-
-                    if (folder.SubFolders.Count > 0)
-                    {
-                        FillTreeView(folder, subnode);
-
-                    }
-
-                }
-
-                storage.Dispose();
-
-                foreach (TreeNode node in treeViewLeftMenu.Nodes)
-                {
-                    node.Expand();
-                }
-
-                treeViewLeftMenu.ExpandAll();
-                treeViewLeftMenu.Nodes[0].EnsureVisible();
-            }
-            catch (Exception ex)
-            {
-                try
-                {
-                    storage.Dispose(); storage = null;
-                }
-                catch { }
-            }
-        }
-
         /// <summary>
         /// fill tree View
         /// </summary>
@@ -122,106 +32,6 @@ namespace OstFileExporter
                     FillTreeView(subsubfolder, subnode);
                 }
             }
-
-        }
-        /// <summary>
-        /// Load Event of Main form
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
-        {
-            try
-            {
-                string TempFolderPath = System.IO.Path.GetTempPath();
-                Program.LogPATH = TempFolderPath + @"OLMLogFile" + System.Guid.NewGuid().ToString().Substring(0, 3) + @".txt";
-                linkLog.Text = Program.LogPATH;
-                try
-                {
-                    System.IO.File.WriteAllText(Program.LogPATH, "Start Logs");
-                }
-                catch
-                {
-                }
-
-                ReadEncodedLicenceRead();
-
-                lblDate.Text = string.Empty;
-                lblTo.Text = "To:-?";
-                lblEmail.Text = "Email Address:-?";
-                lblSubject.Text = "Subject:-?";
-                dataGridView1.Rows.Clear();
-
-                for (int i = 0; i <= 25; i++)
-                {
-                    dataGridView1.Rows.Add();
-                }
-
-                dataGridView1.Rows[0].Selected = false;
-            }
-            catch
-            {
-            }
-        }
-
-        private void btnAddFile_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                try
-                {
-                    Gstorage.Dispose();
-                }
-                catch
-                {
-                }
-
-                try
-                {
-                    MainThread.Abort();
-                }
-                catch
-                {
-                }
-                try
-                {
-                    show = false;
-                    timer1.Enabled = true;
-                }
-                catch
-                {
-                }
-            }
-            catch
-            {
-            }
-
-        }
-        /// <summary>
-        /// after select treeview item
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void treeViewLeftMenu_AfterSelect(object sender, TreeViewEventArgs e)
-        {
-            try
-            {
-                try
-                {
-                    TreeNode tn = e.Node;
-                    string PAET = tn.FullPath;
-                    Program.selectedPath = PAET;
-                }
-                catch
-                {
-                }
-                isPreview = false;
-                ReadTreeViewItem(string.Empty);
-            }
-            catch
-            {
-            }
-
 
         }
         /// <summary>
@@ -1573,7 +1383,7 @@ namespace OstFileExporter
         {
             try
             {
-
+                liveChatToolStripMenuItem_Click(sender, e);
             }
             catch
             {
