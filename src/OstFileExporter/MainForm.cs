@@ -498,7 +498,7 @@ namespace OLMFileExporter
                             catch { }
                             try
                             {
-                                obj.EndDate = task.StartDate.ToString();
+                                obj.EndDate = task.DueDate.ToString();
                             }
                             catch { }
                             BindGridTasks(obj);

@@ -97,7 +97,7 @@ namespace Aspose.Email.Mapi
         public MailMessage ToMailMessage(MailConversionOptions options)
         {
             var sender = new MailAddress(SenderEmailAddress, SenderName);
-            var mail = new MailMessage { Subject = Subject, Body = Body, HtmlBody = BodyHtml, From = sender, Sender = sender, Date = ClientSubmitTime };
+            var mail = new MailMessage { Subject = Subject, Body = Body ?? string.Empty, HtmlBody = BodyHtml ?? string.Empty, From = sender, Sender = sender, Date = ClientSubmitTime };
             mail.To.AddRange(To);
             mail.CC.AddRange(CC);
             foreach (MapiAttachment att in Attachments)

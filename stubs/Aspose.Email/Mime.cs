@@ -15,7 +15,7 @@ namespace Aspose.Email.Tools
             foreach (MailAddress cc in mail.CC) AddAddress(mime.Cc, cc);
             mime.Subject = mail.Subject ?? string.Empty;
             if (mail.Date != default(DateTime)) mime.Date = mail.Date;
-            var body = new BodyBuilder { TextBody = mail.Body, HtmlBody = mail.HtmlBody };
+            var body = new BodyBuilder { TextBody = mail.Body, HtmlBody = string.IsNullOrEmpty(mail.HtmlBody) ? null : mail.HtmlBody };
             foreach (Attachment att in mail.Attachments) body.Attachments.Add(att.Name, att.Content);
             mime.Body = body.ToMessageBody();
             return mime;
