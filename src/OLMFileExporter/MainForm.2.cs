@@ -572,7 +572,9 @@ namespace OLMFileExporter
 
                 e.Node.Nodes.Add(subNode);
                 var oc = new olmClass { folder = subFolder, path = subPath };
-                Program.arrNodes.Add(oc);
+                // A rebuilt tree loads the same subfolders again; the export must list each folder once.
+                if (!Program.arrNodes.Exists(n => n.path == subPath))
+                    Program.arrNodes.Add(oc);
             }
             // Expand the children that were just added
             for (int i = 0; i < e.Node.Nodes.Count; i++)

@@ -58,6 +58,19 @@ namespace OLMFileExporter
                 KeepFoldersOfKind(firstNode.Nodes, kinds[index]);
         }
 
+        /// <summary>
+        /// The export takes the folders whose nodes are ticked.
+        /// </summary>
+        private static void AddCheckedFolders(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Checked && node.Tag is FolderNodeTag tag)
+                    Program.arrSelectedFolders.Add(tag.Path);
+                AddCheckedFolders(node.Nodes);
+            }
+        }
+
         private static void KeepFoldersOfKind(TreeNodeCollection nodes, int kind)
         {
             for (int i = nodes.Count - 1; i >= 0; i--)

@@ -1605,6 +1605,8 @@ namespace OLMFileExporter
                 Gstorage.Dispose();
             }
             catch { }
+            Program.arrSelectedFolders.Clear();
+            AddCheckedFolders(treeViewLeftMenu.Nodes);
             ConvertForm f = new ConvertForm();
             f.ShowDialog();
         }

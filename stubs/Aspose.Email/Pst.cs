@@ -46,11 +46,12 @@ namespace Aspose.Email.Storage.Pst
 
         internal void WriteListing(TextWriter writer, string path)
         {
-            writer.WriteLine("Folder: " + path + " [" + ContainerClass + "]");
+            if (path.Length > 0)
+                writer.WriteLine("Folder: " + path + " [" + ContainerClass + "]");
             foreach (IMapiMessageItem item in items)
                 writer.WriteLine("  " + item.MessageClass + ": " + item.Subject);
             foreach (FolderInfo sub in subFolders)
-                sub.WriteListing(writer, path + "\\" + sub.DisplayName);
+                sub.WriteListing(writer, path.Length == 0 ? sub.DisplayName : path + "\\" + sub.DisplayName);
         }
     }
 
@@ -82,7 +83,8 @@ namespace Aspose.Email.Storage.Pst
 
         public FolderInfo CreatePredefinedFolder(string name, StandardIpmFolder folder)
         {
-            FolderInfo created = RootFolder.AddSubFolder(name, PredefinedClasses[(int)folder]);
+            FolderInfo created = RootFolder.GetSubFolder(name) ?? RootFolder.AddSubFolder(name, PredefinedClasses[(int)folder]);
+            created.ChangeContainerClass(PredefinedClasses[(int)folder]);
             predefined[folder] = created;
             return created;
         }

@@ -84,8 +84,15 @@ namespace OLMFileExporter.Tests
     /// </summary>
     sealed class Dialogs : IDisposable
     {
+        sealed class Handler
+        {
+            public Type Type;
+            public Func<Form, bool> Act;
+            public bool Busy;
+        }
+
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        readonly List<Func<Form, bool>> handlers = new List<Func<Form, bool>>();
+        readonly List<Handler> handlers = new List<Handler>();
         readonly HashSet<Form> closed = new HashSet<Form>();
         public readonly List<string> Messages = new List<string>();
 
@@ -95,10 +102,13 @@ namespace OLMFileExporter.Tests
             timer.Start();
         }
 
-        /// <summary>Acts on the next form of type T; the action returns true when it is done with it.</summary>
+        /// <summary>
+        /// Acts on the next form of type T, after the tick (so that a dialog it opens gets ticks too); the action
+        /// returns true when it is done with the form.
+        /// </summary>
         public void On<T>(Func<T, bool> act) where T : Form
         {
-            handlers.Add(f => f is T t && f.Visible && act(t));
+            handlers.Add(new Handler { Type = typeof(T), Act = f => act((T)f) });
         }
 
         public void ChooseFile(string olmPath)
@@ -124,13 +134,16 @@ namespace OLMFileExporter.Tests
                     }
                     continue;
                 }
-                for (int i = 0; i < handlers.Count; i++)
+                foreach (Handler h in handlers.ToArray())
                 {
-                    if (handlers[i](form))
+                    if (h.Busy || !h.Type.IsInstanceOfType(form) || !form.Visible) continue;
+                    h.Busy = true;
+                    form.BeginInvoke(new MethodInvoker(() =>
                     {
-                        handlers.RemoveAt(i);
-                        break;
-                    }
+                        if (h.Act(form)) handlers.Remove(h);
+                        h.Busy = false;
+                    }));
+                    break;
                 }
             }
         }
@@ -183,7 +196,7 @@ namespace OLMFileExporter.Tests
             for (int i = 0; i < 12; i++)
                 e["Inbox/message_" + i.ToString("00000") + ".xml"] = i < 2 ? Mail("Inbox mail " + i, "alice@example.com", "bob@example.com", "Body " + i, "report.pdf", "photo.png")
                     : Mail("Inbox mail " + i, "alice@example.com", "bob@example.com", "Body " + i);
-            e["Inbox/Projects/message_00000.xml"] = Mail("Project mail", "carol@example.com", "bob@example.com", "Project body");
+            e["Inbox/Projects/message_00000.xml"] = Mail("Project mail", "carol@example.com", "bob@example.com", "Project body\nFrom the team");
             e["com.microsoft.__Attachments/report.pdf"] = "%PDF-1.4 report";
             e["com.microsoft.__Attachments/photo.png"] = "PNG photo";
             e["Contacts/contact_00000.xml"] = "<contacts><contact><OPFContactCopyDisplayName>Dan Smith</OPFContactCopyDisplayName><OPFContactCopyBusinessCompany>Acme</OPFContactCopyBusinessCompany>"
