@@ -11,54 +11,11 @@ namespace OLMFileExporter.Tests
 {
     public class ExportTests
     {
-        /// <summary>
-        /// Opens the sample, unticks Notes, opens Export Options through Export, picks the type, sets the output as
-        /// Browse does, and clicks Convert Now; returns the message boxes seen.
-        /// </summary>
-        static Dialogs Export(string radio, string output, Action<ConvertForm> more = null, Action<Dialogs, MainForm> prepare = null)
-        {
-            var dialogs = new Dialogs();
-            var form = Ui.Open(dialogs, TestOlm.Sample());
-            if (prepare != null) prepare(dialogs, form);
-            Ui.Node(Ui.Get<TreeView>(form, "treeViewLeftMenu"), "Notes").Checked = false;
-            bool started = false;
-            dialogs.On<ConvertForm>(cf =>
-            {
-                if (!started)
-                {
-                    started = true;
-                    Ui.Get<RadioButton>(cf, radio).PerformClick();
-                    if (more != null) more(cf);
-                    if (radio == "rdPST") Program.ToPST = output;
-                    else if (radio == "rdMBox" && Ui.Get<RadioButton>(cf, "rdSingle").Checked) Program.MBoxSingleFile = output;
-                    else Program.AllOutputLocation = output;
-                    Ui.Get<TextBox>(cf, "txtOutput").Text = output;
-                    Ui.Get<Button>(cf, "btnConvertNow").PerformClick();
-                    return false;
-                }
-                Thread export = Ui.Get<Thread>(cf, "thALL");
-                if (export == null || export.IsAlive) return false;
-                cf.Close();
-                return true;
-            });
-            Ui.Get<ToolStripButton>(form, "btnSave").PerformClick();
-            form.Hide();
-            dialogs.Dispose();
-            return dialogs;
-        }
-
-        static string NewFolder()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         [Fact]
         public void Pst_ListsEachFolderWithTenItemsAtMostAndTheTrialMessage()
         {
-            string pst = Path.Combine(NewFolder(), "out.pst");
-            var dialogs = Export("rdPST", pst);
+            string pst = Path.Combine(Ui.NewFolder(), "out.pst");
+            var dialogs = Ui.Export("rdPST", pst);
             string[] lines = File.ReadAllLines(pst);
             Assert.Contains("Folder: Inbox [IPF.Note]", lines);
             Assert.Contains("  IPM.Note: Inbox mail 9", lines);
@@ -76,8 +33,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void Eml_WritesAMimeFilePerMessageInAFolderPerFolder()
         {
-            string dir = NewFolder();
-            Export("rdEML", dir);
+            string dir = Ui.NewFolder();
+            Ui.Export("rdEML", dir);
             Assert.Equal(10, Directory.GetFiles(Path.Combine(dir, "Inbox"), "*.eml").Length);
             var msg = MimeMessage.Load(Path.Combine(dir, "Inbox", "Inbox mail 0_1.eml"));
             Assert.Equal("Inbox mail 0", msg.Subject);
@@ -97,8 +54,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void Emlx_TakesTheEmlPathWithEmlxNames()
         {
-            string dir = NewFolder();
-            Export("rdEMLx", dir);
+            string dir = Ui.NewFolder();
+            Ui.Export("rdEMLx", dir);
             string file = Directory.GetFiles(Path.Combine(dir, "Inbox", "Projects")).Single();
             Assert.StartsWith("Project mail_", Path.GetFileName(file));
             Assert.EndsWith(".emlx", file);
@@ -118,8 +75,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void Msg_WritesAnOutlookMessage()
         {
-            string dir = NewFolder();
-            Export("rdMSG", dir);
+            string dir = Ui.NewFolder();
+            Ui.Export("rdMSG", dir);
             using (var msg = RootStorage.OpenRead(Path.Combine(dir, "Inbox", "Inbox mail 0_1.msg")))
             {
                 Assert.Equal("Inbox mail 0", Property(msg, "0037001F"));
@@ -130,8 +87,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void MboxSingleFile_HoldsEveryExportedItemInMboxrdForm()
         {
-            string mbox = Path.Combine(NewFolder(), "all.mbox");
-            Export("rdMBox", mbox, cf => Ui.Get<RadioButton>(cf, "rdSingle").PerformClick());
+            string mbox = Path.Combine(Ui.NewFolder(), "all.mbox");
+            Ui.Export("rdMBox", mbox, cf => Ui.Get<RadioButton>(cf, "rdSingle").PerformClick());
             string text = File.ReadAllText(mbox);
             Assert.Equal(15, text.Split('\n').Count(l => l.StartsWith("From ")));
             Assert.Contains("\n>From the team", text);
@@ -142,8 +99,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void MboxMultiple_WritesAFilePerFolder()
         {
-            string dir = NewFolder();
-            Export("rdMBox", dir);
+            string dir = Ui.NewFolder();
+            Ui.Export("rdMBox", dir);
             string[] files = Directory.GetFiles(dir, "*.mbox", SearchOption.AllDirectories).Select(Path.GetFileName).ToArray();
             Assert.Equal(5, files.Length);
             string inbox = Directory.GetFiles(dir, "Inbox_*.mbox").Single();
@@ -153,13 +110,13 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void ExtractAttachments_KeepsTheFilterDialogsExtensionAndFolderChoice()
         {
-            string dir = NewFolder();
-            Export("rdExtractAttachment", dir, prepare: (d, f) => d.On<AttachmentFilter>(af => { Ui.Get<Button>(af, "btnOK").PerformClick(); return true; }));
+            string dir = Ui.NewFolder();
+            Ui.Export("rdExtractAttachment", dir, prepare: (d, f) => d.On<AttachmentFilter>(af => { Ui.Get<Button>(af, "btnOK").PerformClick(); return true; }));
             Assert.True(File.Exists(Path.Combine(dir, "Inbox", "report.pdf")));
             Assert.True(File.Exists(Path.Combine(dir, "Inbox", "photo.png")));
 
-            string single = NewFolder();
-            var seen = Export("rdExtractAttachment", single, prepare: (d, f) => d.On<AttachmentFilter>(af =>
+            string single = Ui.NewFolder();
+            var seen = Ui.Export("rdExtractAttachment", single, prepare: (d, f) => d.On<AttachmentFilter>(af =>
             {
                 Ui.Get<RadioButton>(af, "rdExtension").Checked = true;
                 Ui.Get<TextBox>(af, "txtExtension").Text = "pdf";
@@ -174,8 +131,8 @@ namespace OLMFileExporter.Tests
         [Fact]
         public void IgnoreEmptyFoldersUnticked_KeepsEmptyFolders_AndARebuiltTreeExportsEachFolderOnce()
         {
-            string dir = NewFolder();
-            Export("rdEML", dir, cf => Ui.Get<CheckBox>(cf, "chkIgnoreEmpty").Checked = false,
+            string dir = Ui.NewFolder();
+            Ui.Export("rdEML", dir, cf => Ui.Get<CheckBox>(cf, "chkIgnoreEmpty").Checked = false,
                 (d, f) => Ui.Get<CheckBox>(f, "chkShowAllFolders").Checked = true);
             Assert.True(Directory.Exists(Path.Combine(dir, "Drafts")));
             Assert.True(Directory.Exists(Path.Combine(dir, "Archive")));

@@ -67,6 +67,49 @@ namespace OLMFileExporter.Tests
             return form;
         }
 
+        /// <summary>
+        /// Opens the sample, unticks Notes, opens Export Options through Export, picks the type, sets the output as
+        /// Browse does, and clicks Convert Now; returns the message boxes seen.
+        /// </summary>
+        public static Dialogs Export(string radio, string output, Action<ConvertForm> more = null, Action<Dialogs, MainForm> prepare = null)
+        {
+            var dialogs = new Dialogs();
+            var form = Open(dialogs, TestOlm.Sample());
+            if (prepare != null) prepare(dialogs, form);
+            Node(Get<TreeView>(form, "treeViewLeftMenu"), "Notes").Checked = false;
+            bool started = false;
+            dialogs.On<ConvertForm>(cf =>
+            {
+                if (!started)
+                {
+                    started = true;
+                    Get<RadioButton>(cf, radio).PerformClick();
+                    if (more != null) more(cf);
+                    if (radio == "rdPST") Program.ToPST = output;
+                    else if (radio == "rdMBox" && Get<RadioButton>(cf, "rdSingle").Checked) Program.MBoxSingleFile = output;
+                    else Program.AllOutputLocation = output;
+                    Get<TextBox>(cf, "txtOutput").Text = output;
+                    Get<Button>(cf, "btnConvertNow").PerformClick();
+                    return false;
+                }
+                Thread export = Get<Thread>(cf, "thALL");
+                if (export == null || export.IsAlive) return false;
+                cf.Close();
+                return true;
+            });
+            Get<ToolStripButton>(form, "btnSave").PerformClick();
+            form.Hide();
+            dialogs.Dispose();
+            return dialogs;
+        }
+
+        public static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
         public static DataGridView SelectFolder(MainForm form, string path)
         {
             var tree = Get<TreeView>(form, "treeViewLeftMenu");
