@@ -28,6 +28,31 @@ namespace OLMFileExporter.Tests
         }
 
         [Fact]
+        public void Start_SkipsLicenceLinesThatDoNotDecrypt_AndStaysATrial()
+        {
+            string config = Ui.NewFolder();
+            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(config, "_softlic"));
+                File.WriteAllLines(Path.Combine(config, "_softlic", "lic.db"), new[] { "not a licence line", Convert.ToBase64String(new byte[48]) });
+                using (var dialogs = new Dialogs())
+                {
+                    var form = Ui.Open(dialogs, TestOlm.Sample());
+                    Assert.Equal(Path.Combine(config, "_softlic", "lic.db"), Program.licFileName.Replace('\\', '/'));
+                    Assert.Empty(Program.arrPurchasedLicense);
+                    Assert.Equal("OLM Converter - Trial Version 8.0", form.Text);
+                    form.Hide();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            }
+        }
+
+        [Fact]
         public void OpenThroughStartupDialog_ShowsTheFolderTree()
         {
             using (var dialogs = new Dialogs())
