@@ -124,7 +124,16 @@ namespace Aspose.Email.Storage
             ReadAddress(e, "Home", c.PhysicalAddresses.HomeAddress);
             c.Subject = c.NameInfo.DisplayName;
             c.Body = Text(e, "OPFContactCopyNotes");
-            return new MapiMessage(c.MessageClass) { Subject = c.Subject, Body = c.Body, SenderName = c.NameInfo.DisplayName, SenderEmailAddress = c.ElectronicAddresses.Email1.EmailAddress, Item = c };
+            MapiMessage msg = Wrap(c, default(DateTime));
+            msg.SenderName = c.NameInfo.DisplayName;
+            msg.SenderEmailAddress = c.ElectronicAddresses.Email1.EmailAddress;
+            return msg;
+        }
+
+        /// <summary>The MapiMessage that holds a contact, appointment, task or note, dated as the item is.</summary>
+        static MapiMessage Wrap(MapiMessageItemBase item, DateTime date)
+        {
+            return new MapiMessage(item.MessageClass) { Subject = item.Subject, Body = item.Body, BodyHtml = item.BodyHtml, DeliveryTime = date, ClientSubmitTime = date, Item = item };
         }
 
         static void ReadAddress(XElement e, string kind, MapiContactPhysicalAddress address)
@@ -150,7 +159,7 @@ namespace Aspose.Email.Storage
             };
             c.Attendees.AddRange(Addresses(e, "OPFCalendarEventCopyAttendeeList"));
             MailAddress organizer = Addresses(e, "OPFCalendarEventCopyOrganizer").FirstOrDefault();
-            var msg = new MapiMessage(c.MessageClass) { Subject = c.Subject, Body = c.Body, BodyHtml = c.BodyHtml, DeliveryTime = c.StartDate, ClientSubmitTime = c.StartDate, Item = c };
+            MapiMessage msg = Wrap(c, c.StartDate);
             if (organizer != null)
             {
                 msg.SenderName = organizer.DisplayName;
@@ -170,7 +179,7 @@ namespace Aspose.Email.Storage
                 StartDate = Date(e, "OPFTaskCopyStartDateTime"),
                 DueDate = Date(e, "OPFTaskCopyDueDateTime"),
             };
-            return new MapiMessage(t.MessageClass) { Subject = t.Subject, Body = t.Body, BodyHtml = t.BodyHtml, DeliveryTime = t.StartDate, ClientSubmitTime = t.StartDate, Item = t };
+            return Wrap(t, t.StartDate);
         }
 
         static MapiMessage ReadNote(XElement e)
@@ -182,7 +191,7 @@ namespace Aspose.Email.Storage
                 BodyHtml = Text(e, "OPFNoteCopyHTMLBody"),
                 CreationDate = Date(e, "OPFNoteCopyCreationDate"),
             };
-            return new MapiMessage(n.MessageClass) { Subject = n.Subject, Body = n.Body, BodyHtml = n.BodyHtml, DeliveryTime = n.CreationDate, ClientSubmitTime = n.CreationDate, Item = n };
+            return Wrap(n, n.CreationDate);
         }
     }
 }
