@@ -724,6 +724,7 @@ namespace OLMFileExporter
         }
         private void rdMBox_Click(object sender, EventArgs e)
         {
+            txtOutput.Text = string.Empty;
             rdMultiple.Checked = true;
             grpMBox.Enabled = true;
         }
@@ -732,6 +733,7 @@ namespace OLMFileExporter
 
         private void rdPST_Click_1(object sender, EventArgs e)
         {
+            txtOutput.Text = string.Empty;
             txtOutput.Visible = true;
             btnBrowse.Visible = true;
             rdMultiple.Checked = false;
@@ -1065,7 +1067,14 @@ namespace OLMFileExporter
                                                     if (curMsg.MessageClass == "IPM.Note")
                                                     {
                                                         MailMessage mailMessage = curMsg.ToMailMessage(new MailConversionOptions());
-                                                        if (mailMessage != null)
+                                                        bool processItem = true;
+                                                        if (Program.isDateFilterSelected)
+                                                        {
+                                                            DateTime thisD = DateTime.Now;
+                                                            try { thisD = curMsg.DeliveryTime; } catch { try { thisD = curMsg.ClientSubmitTime; } catch { } }
+                                                            processItem = thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date;
+                                                        }
+                                                        if (mailMessage != null && processItem)
                                                         {
                                                             if (Program.isDefaultFoldersIMAP)
                                                                 UploadEML_Default_Folder(mailMessage, olmFolder.Path ?? string.Empty);
@@ -1126,7 +1135,7 @@ namespace OLMFileExporter
                                                         if (Program.OutputType == "eml")
                                                             newMsg.Save(outPath, SaveOptions.DefaultEml);
                                                         else if (Program.OutputType == "emlx")
-                                                            newMsg.Save(outPath, SaveOptions.DefaultEml);
+                                                            newMsg.Save(outPath, SaveOptions.DefaultEmlx);
                                                         else if (Program.OutputType == "msg")
                                                             newMsg.Save(outPath, SaveOptions.DefaultMsg);
                                                     }
@@ -1329,8 +1338,8 @@ namespace OLMFileExporter
                                                     }
                                                     catch
                                                     {
-                                                        Gfolder.AddMapiMessageItem(curMsg);
-                                                        ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
+                                                        tFolder.AddMapiMessageItem(curMsg);
+                                                        ShowMessage(incrTOTAL, tFolder.DisplayName, 0);
                                                     }
                                                 }
                                                 else if (curMsg.MessageClass == "IPM.Task")
@@ -1426,7 +1435,7 @@ namespace OLMFileExporter
                                                         catch { }
                                                         try
                                                         {
-                                                            try { senderEmailAddress = temp1.From.Address; } catch { }
+                                                            try { senderEmailAddress = temp1.From.Address; } catch { senderEmailAddress = string.Empty; }
                                                             temp1.Headers["From"] = temp1.From.DisplayName;
                                                             temp1.IsDraft = false;
                                                         }
@@ -1488,8 +1497,9 @@ namespace OLMFileExporter
                                                         if (processItem)
                                                             Gfolder.AddMapiMessageItem(curMsg);
                                                     }
-                                                    catch
+                                                    catch (Exception exPst)
                                                     {
+                                                        try { File.AppendAllText(Program.LogPATH, "PST add failed [" + olFolderPath2 + "]: " + exPst.ToString() + Environment.NewLine); } catch { }
                                                     }
                                                     ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
                                                 }
@@ -1969,6 +1979,7 @@ namespace OLMFileExporter
         }
         private void rdExtractAttachment_Click(object sender, EventArgs e)
         {
+            txtOutput.Text = string.Empty;
             txtOutput.Visible = true;
             btnBrowse.Visible = true;
             AttachmentFilter af = new AttachmentFilter();

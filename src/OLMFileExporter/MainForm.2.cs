@@ -97,7 +97,7 @@ namespace OLMFileExporter
             }
             catch
             {
-
+                throw;
             }
         }
 
@@ -452,6 +452,7 @@ namespace OLMFileExporter
                 {
 
                 }
+                throw;
             }
         }
 
@@ -754,12 +755,12 @@ namespace OLMFileExporter
             {
                 // The current distances are saved under the orientation being left, so switching
                 // back restores them.
-                _horizontalSplitterDistance = splitContainer2.SplitterDistance;
+                _verticalSplitterDistance = splitContainer2.SplitterDistance;
                 if (splitContainer3 != null) _detailHeaderHeight = splitContainer3.SplitterDistance;
             }
             else
             {
-                _verticalSplitterDistance = splitContainer2.SplitterDistance;
+                _horizontalSplitterDistance = splitContainer2.SplitterDistance;
                 if (splitContainer3 != null) _detailHeaderWidth = splitContainer3.SplitterDistance;
             }
             ApplyListDetailLayout(!_listDetailLayoutVertical);
@@ -768,8 +769,6 @@ namespace OLMFileExporter
         private void layoutHorizontalToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (!_listDetailLayoutVertical) return;
-            // This saves into the opposite fields from btnLayoutToggle_Click, so the two paths
-            // store the distances differently.
             _verticalSplitterDistance = splitContainer2.SplitterDistance;
             if (splitContainer3 != null) _detailHeaderHeight = splitContainer3.SplitterDistance;
             ApplyListDetailLayout(false);
@@ -788,7 +787,9 @@ namespace OLMFileExporter
             try
             {
                 // Opens a new form and hides the current one rather than closing it. Both stay in
-                // memory.
+                // memory; the hidden one lets go of its archive.
+                if (storage != null) storage.Dispose();
+                if (_olmFileStream != null) _olmFileStream.Dispose();
                 Program.objMainForm = new MainForm();
 
                 this.Hide();

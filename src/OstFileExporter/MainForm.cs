@@ -77,6 +77,8 @@ namespace OLMFileExporter
 
                 this.Gstorage = new Aspose.Email.Storage.Olm.OlmStorage(Program.OLMFile);
                 OlmFolder requiredContactFolder = null;
+                finalFolder = null;
+                tempFolder = null;
                 arr.Clear();
                 arrIndex = 2;
                 var array = Program.selectedPath.Split('\\');
@@ -749,155 +751,155 @@ namespace OLMFileExporter
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[6].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["BusinessAddress"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Business Address:- " + Convert.ToString(dgr.Cells[6].Value));
+                        sb.Append("Business Address:- " + Convert.ToString(dgr.Cells["BusinessAddress"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[7].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["BusinessPhoneNo"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Business Phone No:- " + Convert.ToString(dgr.Cells[7].Value));
+                        sb.Append("Business Phone No:- " + Convert.ToString(dgr.Cells["BusinessPhoneNo"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[8].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomePhoneNo"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("HomePhoneNo:- " + Convert.ToString(dgr.Cells[8].Value));
+                        sb.Append("HomePhoneNo:- " + Convert.ToString(dgr.Cells["HomePhoneNo"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[9].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["BusinessFaxNo"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("BusinessFaxNo:- " + Convert.ToString(dgr.Cells[9].Value));
+                        sb.Append("BusinessFaxNo:- " + Convert.ToString(dgr.Cells["BusinessFaxNo"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[10].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["MobilePhoneNo"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("MobilePhoneNo:- " + Convert.ToString(dgr.Cells[10].Value));
+                        sb.Append("MobilePhoneNo:- " + Convert.ToString(dgr.Cells["MobilePhoneNo"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[11].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("HomeAddress:- " + Convert.ToString(dgr.Cells[11].Value));
+                        sb.Append("HomeAddress:- " + Convert.ToString(dgr.Cells["HomeAddress"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[12].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_City"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address City:- " + Convert.ToString(dgr.Cells[12].Value));
+                        sb.Append("Work Address City:- " + Convert.ToString(dgr.Cells["WorkAddress_City"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[13].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_Address"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address:- " + Convert.ToString(dgr.Cells[13].Value));
+                        sb.Append("Work Address:- " + Convert.ToString(dgr.Cells["WorkAddress_Address"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[14].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_Country"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address Country:- " + Convert.ToString(dgr.Cells[14].Value));
+                        sb.Append("Work Address Country:- " + Convert.ToString(dgr.Cells["WorkAddress_Country"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[15].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_PostalCode"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address Postal Code:- " + Convert.ToString(dgr.Cells[15].Value));
+                        sb.Append("Work Address Postal Code:- " + Convert.ToString(dgr.Cells["WorkAddress_PostalCode"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[16].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_StateOrProvince"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address State:- " + Convert.ToString(dgr.Cells[16].Value));
+                        sb.Append("Work Address State:- " + Convert.ToString(dgr.Cells["WorkAddress_StateOrProvince"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[17].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["WorkAddress_Street"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Work Address Street:- " + Convert.ToString(dgr.Cells[17].Value));
+                        sb.Append("Work Address Street:- " + Convert.ToString(dgr.Cells["WorkAddress_Street"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[18].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["DepartmentName"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Department:- " + Convert.ToString(dgr.Cells[18].Value));
+                        sb.Append("Department:- " + Convert.ToString(dgr.Cells["DepartmentName"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[19].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress_City"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Address City:- " + Convert.ToString(dgr.Cells[19].Value));
+                        sb.Append("Home Address City:- " + Convert.ToString(dgr.Cells["HomeAddress_City"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[20].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress_Country"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Address Country:- " + Convert.ToString(dgr.Cells[20].Value));
+                        sb.Append("Home Address Country:- " + Convert.ToString(dgr.Cells["HomeAddress_Country"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[21].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress_PostalCode"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Address Postal Code:- " + Convert.ToString(dgr.Cells[21].Value));
+                        sb.Append("Home Address Postal Code:- " + Convert.ToString(dgr.Cells["HomeAddress_PostalCode"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[22].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress_StateOrProvince"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Address State:- " + Convert.ToString(dgr.Cells[22].Value));
+                        sb.Append("Home Address State:- " + Convert.ToString(dgr.Cells["HomeAddress_StateOrProvince"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[23].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeAddress_Street"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Address Street:- " + Convert.ToString(dgr.Cells[23].Value));
+                        sb.Append("Home Address Street:- " + Convert.ToString(dgr.Cells["HomeAddress_Street"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells[24].Value)) == false)
+                    if (string.IsNullOrEmpty(Convert.ToString(dgr.Cells["HomeFax"].Value)) == false)
                     {
                         sb.Append("<tr>");
                         sb.Append("<td>");
-                        sb.Append("Home Fax:- " + Convert.ToString(dgr.Cells[24].Value));
+                        sb.Append("Home Fax:- " + Convert.ToString(dgr.Cells["HomeFax"].Value));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
@@ -943,6 +945,7 @@ namespace OLMFileExporter
                         fromAddress = dataGridView1.Rows[RowIndex].Cells["From"].Value.ToString();
                     }
                     catch { }
+                    Body = new Ganss.Xss.HtmlSanitizer().Sanitize(Body);
                     MPreview = Body;
 
                     lblTextBody.Navigate("about:blank");
@@ -1020,7 +1023,7 @@ namespace OLMFileExporter
             int k = 1;
             foreach (DataGridViewRow dgr in dataGridView1.Rows)
             {
-                dgr.Cells[1].Value = k.ToString();
+                dgr.HeaderCell.Value = k.ToString();
                 k++;
             }
         }

@@ -60,7 +60,7 @@ namespace Aspose.Email
         public bool PreserveEmbeddedMessageFormat { get; set; }
     }
 
-    public enum SaveFormat { Eml, Msg }
+    public enum SaveFormat { Eml, Emlx, Msg }
 
     public class SaveOptions
     {
@@ -68,6 +68,7 @@ namespace Aspose.Email
 
         public SaveFormat Format { get; private set; }
         public static SaveOptions DefaultEml { get { return new SaveOptions(SaveFormat.Eml); } }
+        public static SaveOptions DefaultEmlx { get { return new SaveOptions(SaveFormat.Emlx); } }
         public static SaveOptions DefaultMsg { get { return new SaveOptions(SaveFormat.Msg); } }
     }
 

@@ -1,8 +1,9 @@
 // Stand-in for Aspose.Email (a paid library that no registry here serves): the MAPI items that the program
-// reads from an OLM archive and writes out. EML is written with MimeKit, MSG with MsgKit.
+// reads from an OLM archive and writes out. EML and EMLX are written with MimeKit, MSG with MsgKit.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using Aspose.Email.Tools;
 
 namespace Aspose.Email.Mapi
@@ -128,6 +129,21 @@ namespace Aspose.Email.Mapi
             if (options.Format == SaveFormat.Eml)
             {
                 MimeBuilder.ToMime(ToMailMessage(new MailConversionOptions())).WriteTo(fileName);
+                return;
+            }
+            if (options.Format == SaveFormat.Emlx)
+            {
+                // Apple Mail's .emlx: the message's length in bytes on the first line, the message with Unix line
+                // ends, then a property list of its flags.
+                byte[] mime = MimeBuilder.ToUnixBytes(ToMailMessage(new MailConversionOptions()));
+                using (var file = File.Create(fileName))
+                {
+                    byte[] length = Encoding.ASCII.GetBytes(mime.Length + "\n");
+                    byte[] plist = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<plist version=\"1.0\">\n<dict>\n\t<key>flags</key>\n\t<integer>0</integer>\n</dict>\n</plist>\n");
+                    file.Write(length, 0, length.Length);
+                    file.Write(mime, 0, mime.Length);
+                    file.Write(plist, 0, plist.Length);
+                }
                 return;
             }
             using (var email = new MsgKit.Email(new MsgKit.Sender(SenderEmailAddress ?? string.Empty, SenderName ?? string.Empty), Subject ?? string.Empty))

@@ -52,14 +52,18 @@ namespace OLMFileExporter.Tests
         }
 
         [Fact]
-        public void Emlx_TakesTheEmlPathWithEmlxNames()
+        public void Emlx_WritesTheLengthTheMessageAndItsPropertyList()
         {
             string dir = Ui.NewFolder();
             Ui.Export("rdEMLx", dir);
             string file = Directory.GetFiles(Path.Combine(dir, "Inbox", "Projects")).Single();
             Assert.StartsWith("Project mail_", Path.GetFileName(file));
             Assert.EndsWith(".emlx", file);
-            Assert.Equal("Project mail", MimeMessage.Load(file).Subject);
+            byte[] data = File.ReadAllBytes(file);
+            int newLine = Array.IndexOf(data, (byte)'\n');
+            int length = int.Parse(System.Text.Encoding.ASCII.GetString(data, 0, newLine));
+            Assert.Equal("Project mail", MimeMessage.Load(new MemoryStream(data, newLine + 1, length)).Subject);
+            Assert.StartsWith("<?xml", System.Text.Encoding.ASCII.GetString(data, newLine + 1 + length, data.Length - newLine - 1 - length));
         }
 
         static string Property(RootStorage msg, string tag)
@@ -148,6 +152,8 @@ namespace OLMFileExporter.Tests
                 cf.Show();
                 Ui.Get<Button>(cf, "btnConvertNow").PerformClick();
                 Ui.Pump(() => dialogs.Messages.Count == 1);
+                Ui.Get<RadioButton>(cf, "rdPST").PerformClick();
+                Ui.Get<TextBox>(cf, "txtOutput").Text = Path.Combine(Ui.NewFolder(), "out.pst");
                 Ui.Get<RadioButton>(cf, "rdEML").PerformClick();
                 Ui.Get<Button>(cf, "btnConvertNow").PerformClick();
                 Ui.Pump(() => dialogs.Messages.Count == 2);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -73,8 +75,9 @@ namespace OLMFileExporter.Tests
         {
             using (var dialogs = new Dialogs())
             {
-                var first = Ui.Open(dialogs, TestOlm.Sample());
-                string other = TestOlm.Write(new System.Collections.Generic.Dictionary<string, string> { { "Sent Items/m.xml", TestOlm.Mail("Sent", "a@example.com", "b@example.com", "x") } });
+                string firstFile = TestOlm.Write(new Dictionary<string, string> { { "Inbox/m.xml", TestOlm.Mail("First", "a@example.com", "b@example.com", "x") } });
+                var first = Ui.Open(dialogs, firstFile);
+                string other = TestOlm.Write(new Dictionary<string, string> { { "Sent Items/m.xml", TestOlm.Mail("Sent", "a@example.com", "b@example.com", "x") } });
                 dialogs.ChooseFile(other);
                 Ui.Get<ToolStripButton>(first, "btnAddFile").PerformClick();
                 var second = Program.objMainForm;
@@ -83,6 +86,7 @@ namespace OLMFileExporter.Tests
                 var tree = Ui.Get<TreeView>(second, "treeViewLeftMenu");
                 Ui.Pump(() => tree.Nodes.Count > 0 && tree.Nodes[0].Text == "OLM File");
                 Assert.Equal(new[] { "Sent Items" }, Children(tree.Nodes[0].Nodes));
+                File.Open(firstFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 second.Hide();
             }
         }
@@ -191,6 +195,34 @@ namespace OLMFileExporter.Tests
                 grid = Ui.SelectFolder(form, "Contacts");
                 grid.CurrentCell = grid.Rows[1].Cells["FullName"];
                 Assert.Equal("Display Name:- Eve Jones", Ui.Get<Label>(form, "lblEmail").Text);
+                grid.Sort(grid.Columns["FullName"], ListSortDirection.Descending);
+                Assert.Equal("Acme", grid.Rows[1].Cells["Company"].Value);
+                form.Hide();
+
+                string active = TestOlm.Write(new Dictionary<string, string> { { "Inbox/m.xml", TestOlm.Mail("Active", "a@example.com", "b@example.com",
+                    "&lt;p&gt;Hi&lt;/p&gt;&lt;script&gt;alert(1)&lt;/script&gt;&lt;img src=\"x\" onerror=\"alert(2)\"&gt;") } });
+                form = Ui.Open(dialogs, active);
+                grid = Ui.SelectFolder(form, "Inbox");
+                grid.CurrentCell = grid.Rows[0].Cells["Subject"];
+                Assert.Equal("<p>Hi</p><img src=\"x\">", Ui.Get<string>(form, "MPreview"));
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void SelectingAFolderThatIsNotFound_DoesNotListTheFolderBefore()
+        {
+            using (var dialogs = new Dialogs())
+            {
+                var form = Ui.Open(dialogs, TestOlm.Write(new Dictionary<string, string> {
+                    { "Inbox/m.xml", TestOlm.Mail("Inbox mail", "a@example.com", "b@example.com", "x") },
+                    { "Inbox/Old /m.xml", TestOlm.Mail("Old mail", "a@example.com", "b@example.com", "y") } }));
+                var tree = Ui.Get<TreeView>(form, "treeViewLeftMenu");
+                var grid = Ui.SelectFolder(form, "Inbox");
+                grid.Columns.Clear();
+                tree.SelectedNode = Ui.Node(tree, "Inbox\\Old ");
+                Ui.Pump(() => !Ui.Get<System.Threading.Thread>(form, "MainThread").IsAlive);
+                Assert.Equal(0, grid.Rows.Count);
                 form.Hide();
             }
         }
@@ -211,6 +243,15 @@ namespace OLMFileExporter.Tests
                 Ui.Get<ToolStripMenuItem>(form, "layoutHorizontalToolStripMenuItem").PerformClick();
                 Assert.Equal(Orientation.Horizontal, split.Orientation);
                 Assert.Equal("Layout: Top/Bottom", toggle.Text);
+
+                toggle.PerformClick();
+                split.SplitterDistance = 450;
+                toggle.PerformClick();
+                split.SplitterDistance = 150;
+                toggle.PerformClick();
+                Assert.Equal(450, split.SplitterDistance);
+                toggle.PerformClick();
+                Assert.Equal(150, split.SplitterDistance);
                 form.Hide();
             }
         }
