@@ -166,11 +166,15 @@ namespace OLMFileExporter.Tests
 
         void Tick(object sender, EventArgs e)
         {
-            foreach (Form form in new ArrayList(Application.OpenForms))
+            // Mono lists a form in OpenForms once it is activated; a message box that an export thread opens may
+            // never be, so the modal dialogs that Mono keeps from ShowDialog on are looked at too.
+            var forms = new ArrayList(Application.OpenForms);
+            forms.AddRange((ArrayList)typeof(Form).GetField("modal_dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+            foreach (Form form in forms)
             {
                 if (form.GetType().Name == "MessageBoxForm")
                 {
-                    if (closed.Add(form))
+                    if (form.IsHandleCreated && closed.Add(form))
                     {
                         lock (Messages) Messages.Add(form.Text + "|" + Ui.Get<string>(form, "msgbox_text"));
                         form.BeginInvoke(new MethodInvoker(form.Close));
