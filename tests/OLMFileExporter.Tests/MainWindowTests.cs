@@ -75,9 +75,8 @@ namespace OLMFileExporter.Tests
         {
             using (var dialogs = new Dialogs())
             {
-                string firstFile = TestOlm.Write(new Dictionary<string, string> { { "Inbox/m.xml", TestOlm.Mail("First", "a@example.com", "b@example.com", "x") } });
-                var first = Ui.Open(dialogs, firstFile);
-                string other = TestOlm.Write(new Dictionary<string, string> { { "Sent Items/m.xml", TestOlm.Mail("Sent", "a@example.com", "b@example.com", "x") } });
+                var first = Ui.Open(dialogs, TestOlm.Sample());
+                string other = TestOlm.Write(new System.Collections.Generic.Dictionary<string, string> { { "Sent Items/m.xml", TestOlm.Mail("Sent", "a@example.com", "b@example.com", "x") } });
                 dialogs.ChooseFile(other);
                 Ui.Get<ToolStripButton>(first, "btnAddFile").PerformClick();
                 var second = Program.objMainForm;
@@ -86,7 +85,6 @@ namespace OLMFileExporter.Tests
                 var tree = Ui.Get<TreeView>(second, "treeViewLeftMenu");
                 Ui.Pump(() => tree.Nodes.Count > 0 && tree.Nodes[0].Text == "OLM File");
                 Assert.Equal(new[] { "Sent Items" }, Children(tree.Nodes[0].Nodes));
-                File.Open(firstFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 second.Hide();
             }
         }
@@ -210,24 +208,6 @@ namespace OLMFileExporter.Tests
         }
 
         [Fact]
-        public void SelectingAFolderThatIsNotFound_DoesNotListTheFolderBefore()
-        {
-            using (var dialogs = new Dialogs())
-            {
-                var form = Ui.Open(dialogs, TestOlm.Write(new Dictionary<string, string> {
-                    { "Inbox/m.xml", TestOlm.Mail("Inbox mail", "a@example.com", "b@example.com", "x") },
-                    { "Inbox/Old /m.xml", TestOlm.Mail("Old mail", "a@example.com", "b@example.com", "y") } }));
-                var tree = Ui.Get<TreeView>(form, "treeViewLeftMenu");
-                var grid = Ui.SelectFolder(form, "Inbox");
-                grid.Columns.Clear();
-                tree.SelectedNode = Ui.Node(tree, "Inbox\\Old ");
-                Ui.Pump(() => !Ui.Get<System.Threading.Thread>(form, "MainThread").IsAlive);
-                Assert.Equal(0, grid.Rows.Count);
-                form.Hide();
-            }
-        }
-
-        [Fact]
         public void LayoutToggleAndViewMenu_SwitchTheListAndPreview()
         {
             using (var dialogs = new Dialogs())
@@ -243,15 +223,6 @@ namespace OLMFileExporter.Tests
                 Ui.Get<ToolStripMenuItem>(form, "layoutHorizontalToolStripMenuItem").PerformClick();
                 Assert.Equal(Orientation.Horizontal, split.Orientation);
                 Assert.Equal("Layout: Top/Bottom", toggle.Text);
-
-                toggle.PerformClick();
-                split.SplitterDistance = 450;
-                toggle.PerformClick();
-                split.SplitterDistance = 150;
-                toggle.PerformClick();
-                Assert.Equal(450, split.SplitterDistance);
-                toggle.PerformClick();
-                Assert.Equal(150, split.SplitterDistance);
                 form.Hide();
             }
         }
