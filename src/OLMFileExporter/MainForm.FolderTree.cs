@@ -92,7 +92,7 @@ namespace OLMFileExporter
                 else
                 {
 
-                    ReadOLMFilex();
+                    BuildFolderTree();
                 }
             }
             catch
@@ -378,13 +378,13 @@ namespace OLMFileExporter
             }
         }
 
-        void ReadOLMFilex()
+        void BuildFolderTree()
         {
 
             try
             {
                 dst = Program.OLMFile;
-                PreviewLog("ReadOLMFilex: Building tree. arrParentNodes.Count=" + (arrParentNodes != null ? arrParentNodes.Count.ToString() : "0"));
+                PreviewLog("BuildFolderTree: Building tree. arrParentNodes.Count=" + (arrParentNodes != null ? arrParentNodes.Count.ToString() : "0"));
                 treeViewLeftMenu.Nodes.Clear();
                 arrTree.Clear();
                 firstNode = treeViewLeftMenu.Nodes.Add("OLM File");
@@ -430,11 +430,11 @@ namespace OLMFileExporter
 
                     if (!string.IsNullOrEmpty(_currentNavFilter)) ApplyNavFilter(_currentNavFilter);
                 }
-                PreviewLog("ReadOLMFilex: Tree built. Nodes under root: " + (firstNode != null && firstNode.Nodes != null ? firstNode.Nodes.Count.ToString() : "0"));
+                PreviewLog("BuildFolderTree: Tree built. Nodes under root: " + (firstNode != null && firstNode.Nodes != null ? firstNode.Nodes.Count.ToString() : "0"));
             }
             catch (Exception ex)
             {
-                PreviewLog("ReadOLMFilex: Exception.", ex);
+                PreviewLog("BuildFolderTree: Exception.", ex);
                 try
                 {
                     if (storage != null)
@@ -456,7 +456,7 @@ namespace OLMFileExporter
             }
         }
 
-        void FillTreeViewx(Aspose.Email.Storage.Olm.OlmFolder folder, TreeNode node, string parentPath)
+        void FillTreeViewWithPaths(Aspose.Email.Storage.Olm.OlmFolder folder, TreeNode node, string parentPath)
         {
             try
             {
@@ -472,7 +472,7 @@ namespace OLMFileExporter
                     if (fol.HasMessages) oNode.NodeFont = new Font(treeViewLeftMenu.Font, FontStyle.Bold);
 
                     if (fol.SubFolders != null && fol.SubFolders.Count > 0)
-                        FillTreeViewx(fol, oNode, path);
+                        FillTreeViewWithPaths(fol, oNode, path);
                 }
             }
             catch
@@ -806,7 +806,7 @@ namespace OLMFileExporter
         {
             try
             {
-                TreeNode selNode = e.Node as TreeNode;
+                TreeNode selNode = e.Node;
                 if (selNode == null) return;
                 if (string.IsNullOrEmpty(Program.OLMFile)) return;  // no file loaded yet
 

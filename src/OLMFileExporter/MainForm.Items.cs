@@ -76,7 +76,7 @@ namespace OLMFileExporter
                     return;
 
                 this.Gstorage = new Aspose.Email.Storage.Olm.OlmStorage(Program.OLMFile);
-                OlmFolder requiredContactFolder = null;
+                OlmFolder topFolder = null;
                 finalFolder = null;
                 tempFolder = null;
                 arr.Clear();
@@ -92,25 +92,25 @@ namespace OLMFileExporter
 
                 foreach (var folder in Gstorage.FolderHierarchy)
                 {
-                    if (arr[0].ToString().ToLower() == folder.Name.ToString().ToLower())
+                    if (arr[0].ToString().ToLower() == folder.Name.ToLower())
                     {
-                        requiredContactFolder = folder;
+                        topFolder = folder;
                         break;
                     }
                 }
 
                 if (arr.Count > 1)
                 {
-                    nFolder = requiredContactFolder.Name;
+                    nFolder = topFolder.Name;
                     folderToSearch = arr[1].ToString();
                     tempSearchFolder = arr[1].ToString();
-                    firstFolder = requiredContactFolder.Name;
+                    firstFolder = topFolder.Name;
 
-                    getOlmFolder(requiredContactFolder);
+                    getOlmFolder(topFolder);
 
                 }
                 else
-                    finalFolder = requiredContactFolder;
+                    finalFolder = topFolder;
 
                 if (finalFolder == null)
                     return;
@@ -125,9 +125,9 @@ namespace OLMFileExporter
                             if (!showData)
                             {
                                 showData = true;
-                                ContactsClass ojss = new ContactsClass();
-                                ojss.Incr = -11;
-                                BindGridContacts(ojss);
+                                ContactsClass resetRow = new ContactsClass();
+                                resetRow.Incr = -11;
+                                BindGridContacts(resetRow);
                             }
 
                             MapiContact contact = null;
@@ -398,9 +398,9 @@ namespace OLMFileExporter
                             if (!showData)
                             {
                                 showData = true;
-                                CalendarClass ojss = new CalendarClass();
-                                ojss.Incr = -11;
-                                BindGridCalendar(ojss);
+                                CalendarClass resetRow = new CalendarClass();
+                                resetRow.Incr = -11;
+                                BindGridCalendar(resetRow);
                             }
 
                             MapiCalendar calendar = null;
@@ -450,9 +450,9 @@ namespace OLMFileExporter
                             if (!showData)
                             {
                                 showData = true;
-                                TasksClass ojss = new TasksClass();
-                                ojss.Incr = -11;
-                                BindGridTasks(ojss);
+                                TasksClass resetRow = new TasksClass();
+                                resetRow.Incr = -11;
+                                BindGridTasks(resetRow);
                             }
 
                             MapiTask task = null;
@@ -510,9 +510,9 @@ namespace OLMFileExporter
                             if (!showData)
                             {
                                 showData = true;
-                                NotesClass ojss = new NotesClass();
-                                ojss.Incr = -11;
-                                BindGridNotes(ojss);
+                                NotesClass resetRow = new NotesClass();
+                                resetRow.Incr = -11;
+                                BindGridNotes(resetRow);
                             }
 
                             MapiNote notes = null;
@@ -552,9 +552,9 @@ namespace OLMFileExporter
                             if (!showData)
                             {
                                 showData = true;
-                                InBoxJournalClass ojss = new InBoxJournalClass();
-                                ojss.Incr = -11;
-                                BindGridInboxJournal(ojss);
+                                InBoxJournalClass resetRow = new InBoxJournalClass();
+                                resetRow.Incr = -11;
+                                BindGridInboxJournal(resetRow);
                             }
 
                             MailMessage msg = Item.ToMailMessage(new MailConversionOptions());
@@ -1272,7 +1272,7 @@ namespace OLMFileExporter
                     {
                         dataGridView1.Rows.Add();
                         int k = dataGridView1.Rows.Count;
-                        dataGridView1.Rows[k - 1].Cells["Subject"].Value = (obj.Subject);
+                        dataGridView1.Rows[k - 1].Cells["Subject"].Value = obj.Subject;
                         dataGridView1.Rows[k - 1].Cells["Body"].Value = obj.Body;
                         dataGridView1.Rows[k - 1].Cells["CreationDate"].Value = obj.CreationDate;
                         try
