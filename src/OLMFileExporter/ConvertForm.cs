@@ -20,8 +20,8 @@ namespace OLMFileExporter
     public class ConvertForm : Form
     {
         private delegate void _ShowMessage(int counter, string DFolder,int attCount);
-        private delegate void _ShowMessagexyz(int counter, string Mess);
-        private delegate void _HideMSG();
+        private delegate void _ShowPstStatus(int counter, string Mess);
+        private delegate void _ShowProcessing();
         private System.Windows.Forms.TextBox txtOutput;
         private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.Button btnConvertNow;
@@ -624,14 +624,14 @@ namespace OLMFileExporter
         {
             checkLicense();
         }
-        private void HideMSG()
+        private void ShowProcessing()
         {
             try
             {
                 if (txtFolder.InvokeRequired)
                 {
-                    _HideMSG underLine = new _HideMSG(HideMSG);
-                    Invoke(underLine);
+                    _ShowProcessing callback = new _ShowProcessing(ShowProcessing);
+                    Invoke(callback);
                 }
                 else
                 {
@@ -642,14 +642,14 @@ namespace OLMFileExporter
             {
             }
         }
-        private void ShowMessagexyz(int counter, string Mess)
+        private void ShowPstStatus(int counter, string Mess)
         {
             try
             {
                 if (progressBar1.InvokeRequired)
                 {
-                    _ShowMessagexyz underLine = new _ShowMessagexyz(ShowMessagexyz);
-                    Invoke(underLine, new object[] { counter, Mess });
+                    _ShowPstStatus callback = new _ShowPstStatus(ShowPstStatus);
+                    Invoke(callback, new object[] { counter, Mess });
                 }
                 else
                 {
@@ -669,7 +669,7 @@ namespace OLMFileExporter
             {
             }
         }
-        string UpperBoth(string text)
+        string TitleCase(string text)
         {
             try
             {
@@ -861,7 +861,7 @@ namespace OLMFileExporter
                 {
                     try
                     {
-                        string olFolderPath2 = ol.path;
+                        string folderPath = ol.path;
                         if (!Program.arrSelectedFolders.Contains(ol.path))
                             continue;
                         Application.DoEvents();
@@ -870,13 +870,13 @@ namespace OLMFileExporter
                         if (Program.OutputType == "pst")
                         {
                             if (!Program.IgnoreEmpty || olmFolder.HasMessages)
-                                Gfolder = getFolderInfo(olFolderPath2,string.Empty);
+                                Gfolder = getFolderInfo(folderPath,string.Empty);
                         }
                         else if (Program.OutputType == "msg" || Program.OutputType == "eml" || Program.OutputType == "emlx")
                         {
                             if (!Program.IgnoreEmpty || olmFolder.HasMessages)
                             {
-                                singleDir = Program.AllOutputLocation + "\\" + olFolderPath2;
+                                singleDir = Program.AllOutputLocation + "\\" + folderPath;
                                 try
                                 {
                                     if (!System.IO.Directory.Exists(singleDir))
@@ -891,7 +891,7 @@ namespace OLMFileExporter
                         {
                             if (!Program.IgnoreEmpty || olmFolder.HasMessages)
                             {
-                                string parentPath = System.IO.Path.GetDirectoryName(olFolderPath2);
+                                string parentPath = System.IO.Path.GetDirectoryName(folderPath);
 
                                 if (parentPath.Trim() != string.Empty)
                                 {
@@ -908,13 +908,13 @@ namespace OLMFileExporter
 
                                 if (Program.MType == "multiple")
                                 {
-                                    string[] sxs = olFolderPath2.Split('\\');
-                                    string Gfymg = sxs[sxs.Length - 1];
-                                    Gfymg = GetSafeFilename(Gfymg);
+                                    string[] pathParts = folderPath.Split('\\');
+                                    string folderName = pathParts[pathParts.Length - 1];
+                                    folderName = GetSafeFilename(folderName);
                                     if (parentPath.Trim() == string.Empty)
-                                        singleDir = Program.AllOutputLocation + "\\" + Gfymg + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
+                                        singleDir = Program.AllOutputLocation + "\\" + folderName + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
                                     else
-                                        singleDir = Program.AllOutputLocation + "\\" + parentPath + "\\" + Gfymg + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
+                                        singleDir = Program.AllOutputLocation + "\\" + parentPath + "\\" + folderName + "_" + Guid.NewGuid().ToString().Substring(0, 2) + ".mbox";
                                     singleMboxWriter = new MboxrdStorageWriter(singleDir, false);
                                 }
 
@@ -960,7 +960,7 @@ namespace OLMFileExporter
                                                     singleDir = Program.AllOutputLocation;
                                                 else
                                                 {
-                                                    singleDir = Program.AllOutputLocation + "\\" + olFolderPath2;
+                                                    singleDir = Program.AllOutputLocation + "\\" + folderPath;
                                                     try
                                                     {
                                                         if (!System.IO.Directory.Exists(singleDir))
@@ -1085,7 +1085,7 @@ namespace OLMFileExporter
                                                 }
                                                 catch (Exception exIMap)
                                                 {
-                                                    try { File.AppendAllText(Program.LogPATH, "IMAP upload failed [" + olFolderPath2 + "]: " + exIMap.ToString() + Environment.NewLine); } catch { }
+                                                    try { File.AppendAllText(Program.LogPATH, "IMAP upload failed [" + folderPath + "]: " + exIMap.ToString() + Environment.NewLine); } catch { }
                                                 }
                                                 ShowMessage(incrTOTAL, olmFolder.Name, 0);
                                             }
@@ -1093,23 +1093,23 @@ namespace OLMFileExporter
                                             {
                                                 MailConversionOptions mco = new MailConversionOptions();
                                                 mco.PreserveEmbeddedMessageFormat = true;
-                                                MailMessage temp1 = curMsg.ToMailMessage(mco);
+                                                MailMessage mailMessage = curMsg.ToMailMessage(mco);
                                                 MapiConversionOptions mco2 = new MapiConversionOptions();
                                                 mco2.PreserveEmbeddedMessageFormat = true;
                                                 mco2.Format = OutlookMessageFormat.Unicode;
-                                                MapiMessage newMsg = MapiMessage.FromMailMessage(temp1, mco2);
-                                                string csvName = newMsg.Subject;
+                                                MapiMessage newMsg = MapiMessage.FromMailMessage(mailMessage, mco2);
+                                                string fileName = newMsg.Subject;
 
-                                                if (csvName == null || csvName == string.Empty)
-                                                    csvName = string.Empty;
+                                                if (fileName == null || fileName == string.Empty)
+                                                    fileName = string.Empty;
                                                 else
-                                                    csvName = GetSafeFilename(csvName);
-                                                if (!IsValidFilename(csvName))
-                                                    csvName = string.Empty;
+                                                    fileName = GetSafeFilename(fileName);
+                                                if (!IsValidFilename(fileName))
+                                                    fileName = string.Empty;
                                                 else
                                                 {
-                                                    if (csvName.Length > 30)
-                                                        csvName = csvName.Substring(0, 30);
+                                                    if (fileName.Length > 30)
+                                                        fileName = fileName.Substring(0, 30);
                                                 }
 
                                                 bool processItem = true;
@@ -1125,10 +1125,10 @@ namespace OLMFileExporter
                                                 }
                                                 if (processItem)
                                                 {
-                                                    if (csvName.Trim() == string.Empty)
+                                                    if (fileName.Trim() == string.Empty)
                                                         outPath = singleDir + "\\" + (incrTOTAL + 1).ToString() + "." + Program.OutputType;
                                                     else
-                                                        outPath = singleDir + "\\" + csvName + "_" + (incrTOTAL + 1).ToString() + "." + Program.OutputType;
+                                                        outPath = singleDir + "\\" + fileName + "_" + (incrTOTAL + 1).ToString() + "." + Program.OutputType;
 
                                                     try
                                                     {
@@ -1199,7 +1199,7 @@ namespace OLMFileExporter
                                                         if (singleMboxWriter != null)
                                                             singleMboxWriter.WriteMessage(newMsg);
                                                     }
-                                                    catch (Exception exMw) { try { File.AppendAllText(Program.LogPATH, "MBOX multiple write failed [" + olFolderPath2 + "]: " + exMw.ToString() + Environment.NewLine); } catch { } }
+                                                    catch (Exception exMw) { try { File.AppendAllText(Program.LogPATH, "MBOX multiple write failed [" + folderPath + "]: " + exMw.ToString() + Environment.NewLine); } catch { } }
                                                 }
                                                 ShowMessage(incrTOTAL, olmFolder.Name, 0);
                                             }
@@ -1214,60 +1214,60 @@ namespace OLMFileExporter
                                                             Gfolder = ToPST.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
                                                     }
 
-                                                    MapiContact msgx = null;
+                                                    MapiContact contact = null;
                                                     try
                                                     {
-                                                        msgx = (MapiContact)curMsg.ToMapiMessageItem();
-                                                        MapiContact msgx1 = new MapiContact();
+                                                        contact = (MapiContact)curMsg.ToMapiMessageItem();
+                                                        MapiContact newContact = new MapiContact();
 
-                                                        try { msgx1.NameInfo.DisplayName = msgx.NameInfo.DisplayName.Trim(); } catch { }
-                                                        try { msgx1.Companies = msgx.Companies; } catch { }
-                                                        try { msgx1.SetBodyContent(msgx.Body, BodyContentType.PlainText); } catch { }
-                                                        try { msgx1.NameInfo.DisplayNamePrefix = msgx.NameInfo.DisplayNamePrefix; } catch { }
-                                                        try { msgx1.NameInfo.GivenName = msgx.NameInfo.GivenName; } catch { }
-                                                        try { msgx1.NameInfo.Initials = msgx.NameInfo.Initials; } catch { }
-                                                        try { msgx1.NameInfo.MiddleName = msgx.NameInfo.MiddleName; } catch { }
-                                                        try { msgx1.NameInfo.Nickname = msgx.NameInfo.Nickname; } catch { }
-                                                        try { msgx1.NameInfo.Surname = msgx.NameInfo.Surname; } catch { }
-                                                        try { msgx1.PersonalInfo.BusinessHomePage = msgx.PersonalInfo.BusinessHomePage; } catch { }
-                                                        try { msgx1.PersonalInfo.Gender = msgx.PersonalInfo.Gender; } catch { }
-                                                        try { msgx1.PersonalInfo.GovernmentIdNumber = msgx.PersonalInfo.GovernmentIdNumber; } catch { }
-                                                        try { msgx1.PersonalInfo.Hobbies = msgx.PersonalInfo.Hobbies; } catch { }
-                                                        try { msgx1.PersonalInfo.Location = msgx.PersonalInfo.Location; } catch { }
-                                                        try { msgx1.PersonalInfo.Notes = msgx.PersonalInfo.Notes; } catch { }
-                                                        try { msgx1.PersonalInfo.PersonalHomePage = msgx.PersonalInfo.PersonalHomePage; } catch { }
-                                                        try { msgx1.PersonalInfo.SpouseName = msgx.PersonalInfo.SpouseName; } catch { }
-                                                        try { msgx1.PhysicalAddresses.HomeAddress = msgx.PhysicalAddresses.HomeAddress; } catch { }
-                                                        try { msgx1.PhysicalAddresses.OtherAddress = msgx.PhysicalAddresses.OtherAddress; } catch { }
-                                                        try { msgx1.PhysicalAddresses.WorkAddress = msgx.PhysicalAddresses.WorkAddress; } catch { }
-                                                        try { msgx1.ProfessionalInfo.Assistant = msgx.ProfessionalInfo.Assistant; } catch { }
-                                                        try { msgx1.ProfessionalInfo.CompanyName = msgx.ProfessionalInfo.CompanyName; } catch { }
-                                                        try { msgx1.ProfessionalInfo.DepartmentName = msgx.ProfessionalInfo.DepartmentName; } catch { }
-                                                        try { msgx1.ProfessionalInfo.ManagerName = msgx.ProfessionalInfo.ManagerName; } catch { }
-                                                        try { msgx1.ProfessionalInfo.OfficeLocation = msgx.ProfessionalInfo.OfficeLocation; } catch { }
-                                                        try { msgx1.ProfessionalInfo.Profession = msgx.ProfessionalInfo.Profession; } catch { }
-                                                        try { msgx1.ProfessionalInfo.Title = msgx.ProfessionalInfo.Title; } catch { }
-                                                        try { msgx1.Subject = msgx.Subject; } catch { }
-                                                        try { msgx1.Telephones.AssistantTelephoneNumber = msgx.Telephones.AssistantTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.Business2TelephoneNumber = msgx.Telephones.Business2TelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.BusinessTelephoneNumber = msgx.Telephones.BusinessTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.CallbackTelephoneNumber = msgx.Telephones.CallbackTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.CarTelephoneNumber = msgx.Telephones.CarTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.CompanyMainTelephoneNumber = msgx.Telephones.CompanyMainTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.DefaultTelephoneNumber = msgx.Telephones.DefaultTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.Home2TelephoneNumber = msgx.Telephones.Home2TelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.HomeTelephoneNumber = msgx.Telephones.HomeTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.MobileTelephoneNumber = msgx.Telephones.MobileTelephoneNumber; } catch { }
-                                                        try { msgx1.Telephones.PrimaryTelephoneNumber = msgx.Telephones.PrimaryTelephoneNumber; } catch { }
-                                                        try { msgx1.ElectronicAddresses.BusinessFax = msgx.ElectronicAddresses.BusinessFax; } catch { }
-                                                        try { msgx1.ElectronicAddresses.DefaultEmailAddress = msgx.ElectronicAddresses.DefaultEmailAddress; } catch { }
-                                                        try { msgx1.ElectronicAddresses.Email1 = msgx.ElectronicAddresses.Email1; } catch { }
-                                                        try { msgx1.ElectronicAddresses.Email2 = msgx.ElectronicAddresses.Email2; } catch { }
-                                                        try { msgx1.ElectronicAddresses.Email3 = msgx.ElectronicAddresses.Email3; } catch { }
-                                                        try { msgx1.ElectronicAddresses.HomeFax = msgx.ElectronicAddresses.HomeFax; } catch { }
-                                                        try { msgx1.ElectronicAddresses.PrimaryFax = msgx.ElectronicAddresses.PrimaryFax; } catch { }
+                                                        try { newContact.NameInfo.DisplayName = contact.NameInfo.DisplayName.Trim(); } catch { }
+                                                        try { newContact.Companies = contact.Companies; } catch { }
+                                                        try { newContact.SetBodyContent(contact.Body, BodyContentType.PlainText); } catch { }
+                                                        try { newContact.NameInfo.DisplayNamePrefix = contact.NameInfo.DisplayNamePrefix; } catch { }
+                                                        try { newContact.NameInfo.GivenName = contact.NameInfo.GivenName; } catch { }
+                                                        try { newContact.NameInfo.Initials = contact.NameInfo.Initials; } catch { }
+                                                        try { newContact.NameInfo.MiddleName = contact.NameInfo.MiddleName; } catch { }
+                                                        try { newContact.NameInfo.Nickname = contact.NameInfo.Nickname; } catch { }
+                                                        try { newContact.NameInfo.Surname = contact.NameInfo.Surname; } catch { }
+                                                        try { newContact.PersonalInfo.BusinessHomePage = contact.PersonalInfo.BusinessHomePage; } catch { }
+                                                        try { newContact.PersonalInfo.Gender = contact.PersonalInfo.Gender; } catch { }
+                                                        try { newContact.PersonalInfo.GovernmentIdNumber = contact.PersonalInfo.GovernmentIdNumber; } catch { }
+                                                        try { newContact.PersonalInfo.Hobbies = contact.PersonalInfo.Hobbies; } catch { }
+                                                        try { newContact.PersonalInfo.Location = contact.PersonalInfo.Location; } catch { }
+                                                        try { newContact.PersonalInfo.Notes = contact.PersonalInfo.Notes; } catch { }
+                                                        try { newContact.PersonalInfo.PersonalHomePage = contact.PersonalInfo.PersonalHomePage; } catch { }
+                                                        try { newContact.PersonalInfo.SpouseName = contact.PersonalInfo.SpouseName; } catch { }
+                                                        try { newContact.PhysicalAddresses.HomeAddress = contact.PhysicalAddresses.HomeAddress; } catch { }
+                                                        try { newContact.PhysicalAddresses.OtherAddress = contact.PhysicalAddresses.OtherAddress; } catch { }
+                                                        try { newContact.PhysicalAddresses.WorkAddress = contact.PhysicalAddresses.WorkAddress; } catch { }
+                                                        try { newContact.ProfessionalInfo.Assistant = contact.ProfessionalInfo.Assistant; } catch { }
+                                                        try { newContact.ProfessionalInfo.CompanyName = contact.ProfessionalInfo.CompanyName; } catch { }
+                                                        try { newContact.ProfessionalInfo.DepartmentName = contact.ProfessionalInfo.DepartmentName; } catch { }
+                                                        try { newContact.ProfessionalInfo.ManagerName = contact.ProfessionalInfo.ManagerName; } catch { }
+                                                        try { newContact.ProfessionalInfo.OfficeLocation = contact.ProfessionalInfo.OfficeLocation; } catch { }
+                                                        try { newContact.ProfessionalInfo.Profession = contact.ProfessionalInfo.Profession; } catch { }
+                                                        try { newContact.ProfessionalInfo.Title = contact.ProfessionalInfo.Title; } catch { }
+                                                        try { newContact.Subject = contact.Subject; } catch { }
+                                                        try { newContact.Telephones.AssistantTelephoneNumber = contact.Telephones.AssistantTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.Business2TelephoneNumber = contact.Telephones.Business2TelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.BusinessTelephoneNumber = contact.Telephones.BusinessTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.CallbackTelephoneNumber = contact.Telephones.CallbackTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.CarTelephoneNumber = contact.Telephones.CarTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.CompanyMainTelephoneNumber = contact.Telephones.CompanyMainTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.DefaultTelephoneNumber = contact.Telephones.DefaultTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.Home2TelephoneNumber = contact.Telephones.Home2TelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.HomeTelephoneNumber = contact.Telephones.HomeTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.MobileTelephoneNumber = contact.Telephones.MobileTelephoneNumber; } catch { }
+                                                        try { newContact.Telephones.PrimaryTelephoneNumber = contact.Telephones.PrimaryTelephoneNumber; } catch { }
+                                                        try { newContact.ElectronicAddresses.BusinessFax = contact.ElectronicAddresses.BusinessFax; } catch { }
+                                                        try { newContact.ElectronicAddresses.DefaultEmailAddress = contact.ElectronicAddresses.DefaultEmailAddress; } catch { }
+                                                        try { newContact.ElectronicAddresses.Email1 = contact.ElectronicAddresses.Email1; } catch { }
+                                                        try { newContact.ElectronicAddresses.Email2 = contact.ElectronicAddresses.Email2; } catch { }
+                                                        try { newContact.ElectronicAddresses.Email3 = contact.ElectronicAddresses.Email3; } catch { }
+                                                        try { newContact.ElectronicAddresses.HomeFax = contact.ElectronicAddresses.HomeFax; } catch { }
+                                                        try { newContact.ElectronicAddresses.PrimaryFax = contact.ElectronicAddresses.PrimaryFax; } catch { }
 
-                                                        Gfolder.AddMapiMessageItem(msgx1);
+                                                        Gfolder.AddMapiMessageItem(newContact);
                                                         ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
                                                     }
                                                     catch
@@ -1283,53 +1283,53 @@ namespace OLMFileExporter
 
                                                     if (Gfolder == null)
                                                     {
-                                                        tFolder = getFolderInfo(olFolderPath2, "cal");
+                                                        tFolder = getFolderInfo(folderPath, "cal");
                                                         if (tFolder != null)
                                                             tFolder.ChangeContainerClass("IPF.Appointment");
                                                     }
                                                     if (tFolder == null)
                                                         tFolder = ToPST.CreatePredefinedFolder("Calendar", StandardIpmFolder.Appointments);
 
-                                                    MapiCalendar msgx = null;
+                                                    MapiCalendar calendar = null;
                                                     try
                                                     {
-                                                        msgx = (MapiCalendar)curMsg.ToMapiMessageItem();
-                                                        MapiCalendar msgx1 = new MapiCalendar();
+                                                        calendar = (MapiCalendar)curMsg.ToMapiMessageItem();
+                                                        MapiCalendar newCalendar = new MapiCalendar();
 
-                                                        try { msgx1.StartDate = ConvertOlmTimeToUtc(msgx.StartDate); } catch { }
-                                                        try { msgx1.EndDate = ConvertOlmTimeToUtc(msgx.EndDate); } catch { }
-                                                        try { msgx1.SetBodyContent(msgx.Body, BodyContentType.Html); } catch { }
-                                                        try { msgx1.Subject = msgx.Subject; } catch { }
-                                                        try { msgx1.Location = msgx.Location; } catch { }
-                                                        try { msgx1.IsAllDay = msgx.IsAllDay; } catch { }
-                                                        try { msgx1.Attendees = msgx.Attendees; } catch { }
+                                                        try { newCalendar.StartDate = ConvertOlmTimeToUtc(calendar.StartDate); } catch { }
+                                                        try { newCalendar.EndDate = ConvertOlmTimeToUtc(calendar.EndDate); } catch { }
+                                                        try { newCalendar.SetBodyContent(calendar.Body, BodyContentType.Html); } catch { }
+                                                        try { newCalendar.Subject = calendar.Subject; } catch { }
+                                                        try { newCalendar.Location = calendar.Location; } catch { }
+                                                        try { newCalendar.IsAllDay = calendar.IsAllDay; } catch { }
+                                                        try { newCalendar.Attendees = calendar.Attendees; } catch { }
                                                         if (Program.isTimeZoneUsed && Program.selectedTimeZone != null)
                                                         {
                                                             try
                                                             {
-                                                                MapiCalendarTimeZone mz1 = new MapiCalendarTimeZone(Program.selectedTimeZone);
-                                                                msgx1.EndDateTimeZone = mz1;
-                                                                msgx1.StartDateTimeZone = mz1;
+                                                                MapiCalendarTimeZone zone = new MapiCalendarTimeZone(Program.selectedTimeZone);
+                                                                newCalendar.EndDateTimeZone = zone;
+                                                                newCalendar.StartDateTimeZone = zone;
                                                             }
                                                             catch
                                                             {
                                                             }
                                                         }
-                                                        bool procssItem = true;
+                                                        bool processItem = true;
                                                         if (Program.isDateFilterSelected)
                                                         {
                                                             DateTime thisD = DateTime.Now;
-                                                            try { thisD = msgx1.StartDate; } catch { try { thisD = msgx1.EndDate; } catch { } }
+                                                            try { thisD = newCalendar.StartDate; } catch { try { thisD = newCalendar.EndDate; } catch { } }
 
                                                             if (thisD.Date >= dpStartDate.Value.Date && thisD.Date <= dpEndDate.Value.Date)
-                                                                procssItem = true;
+                                                                processItem = true;
                                                             else
-                                                                procssItem = false;
+                                                                processItem = false;
                                                         }
                                                         try
                                                         {
-                                                            if (procssItem)
-                                                                tFolder.AddMapiMessageItem(msgx1);
+                                                            if (processItem)
+                                                                tFolder.AddMapiMessageItem(newCalendar);
                                                         }
                                                         catch
                                                         {
@@ -1350,11 +1350,11 @@ namespace OLMFileExporter
                                                         if (Gfolder == null)
                                                             Gfolder = ToPST.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
                                                     }
-                                                    MapiTask msgx = null;
+                                                    MapiTask task = null;
                                                     try
                                                     {
-                                                        msgx = (MapiTask)curMsg.ToMapiMessageItem();
-                                                        Gfolder.AddMapiMessageItem(msgx);
+                                                        task = (MapiTask)curMsg.ToMapiMessageItem();
+                                                        Gfolder.AddMapiMessageItem(task);
                                                         ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
                                                     }
                                                     catch
@@ -1372,11 +1372,11 @@ namespace OLMFileExporter
                                                         if (Gfolder == null)
                                                             Gfolder = ToPST.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
                                                     }
-                                                    MapiNote msgx = null;
+                                                    MapiNote note = null;
                                                     try
                                                     {
-                                                        msgx = (MapiNote)curMsg.ToMapiMessageItem();
-                                                        Gfolder.AddMapiMessageItem(msgx);
+                                                        note = (MapiNote)curMsg.ToMapiMessageItem();
+                                                        Gfolder.AddMapiMessageItem(note);
                                                         ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
                                                     }
                                                     catch
@@ -1398,11 +1398,11 @@ namespace OLMFileExporter
                                                     if (Gfolder == null)
                                                     {
                                                         if (!Program.IgnoreEmpty || olmFolder.HasMessages)
-                                                            Gfolder = getFolderInfo(olFolderPath2,string.Empty);
+                                                            Gfolder = getFolderInfo(folderPath,string.Empty);
                                                     }
                                                     if (Gfolder == null)
                                                     {
-                                                        try { File.AppendAllText(Program.LogPATH, "PST folder null for path: " + olFolderPath2 + Environment.NewLine); } catch { }
+                                                        try { File.AppendAllText(Program.LogPATH, "PST folder null for path: " + folderPath + Environment.NewLine); } catch { }
                                                     }
                                                     try
                                                     {
@@ -1410,12 +1410,12 @@ namespace OLMFileExporter
                                                             continue;
                                                         MailConversionOptions mco = new MailConversionOptions();
                                                         mco.PreserveEmbeddedMessageFormat = true;
-                                                        MailMessage temp1 = curMsg.ToMailMessage(mco);
+                                                        MailMessage mailMessage = curMsg.ToMailMessage(mco);
                                                         // Ensure attachments from MapiMessage are preserved in MailMessage
                                                         try
                                                         {
                                                             if (curMsg.Attachments != null && curMsg.Attachments.Count > 0 &&
-                                                                (temp1.Attachments == null || temp1.Attachments.Count < curMsg.Attachments.Count))
+                                                                (mailMessage.Attachments == null || mailMessage.Attachments.Count < curMsg.Attachments.Count))
                                                             {
                                                                 for (int ai = 0; ai < curMsg.Attachments.Count; ai++)
                                                                 {
@@ -1426,7 +1426,7 @@ namespace OLMFileExporter
                                                                         var ms = new System.IO.MemoryStream();
                                                                         att.Save(ms);
                                                                         ms.Position = 0;
-                                                                        temp1.Attachments.Add(new Aspose.Email.Attachment(ms, fname));
+                                                                        mailMessage.Attachments.Add(new Aspose.Email.Attachment(ms, fname));
                                                                     }
                                                                     catch { }
                                                                 }
@@ -1435,9 +1435,9 @@ namespace OLMFileExporter
                                                         catch { }
                                                         try
                                                         {
-                                                            try { senderEmailAddress = temp1.From.Address; } catch { senderEmailAddress = string.Empty; }
-                                                            temp1.Headers["From"] = temp1.From.DisplayName;
-                                                            temp1.IsDraft = false;
+                                                            try { senderEmailAddress = mailMessage.From.Address; } catch { senderEmailAddress = string.Empty; }
+                                                            mailMessage.Headers["From"] = mailMessage.From.DisplayName;
+                                                            mailMessage.IsDraft = false;
                                                         }
                                                         catch
                                                         {
@@ -1445,16 +1445,16 @@ namespace OLMFileExporter
                                                         MapiConversionOptions mco2 = new MapiConversionOptions();
                                                         mco2.PreserveEmbeddedMessageFormat = true;
                                                         mco2.Format = OutlookMessageFormat.Unicode;
-                                                        curMsg = MapiMessage.FromMailMessage(temp1, mco2);
+                                                        curMsg = MapiMessage.FromMailMessage(mailMessage, mco2);
                                                         try
                                                         {
-                                                            if (!string.IsNullOrEmpty(temp1.Subject))
+                                                            if (!string.IsNullOrEmpty(mailMessage.Subject))
                                                             {
-                                                                curMsg.Subject = temp1.Subject;
+                                                                curMsg.Subject = mailMessage.Subject;
                                                             }
-                                                            if (temp1.From != null && !string.IsNullOrEmpty(temp1.From.DisplayName))
+                                                            if (mailMessage.From != null && !string.IsNullOrEmpty(mailMessage.From.DisplayName))
                                                             {
-                                                                curMsg.SenderName = temp1.From.DisplayName;
+                                                                curMsg.SenderName = mailMessage.From.DisplayName;
                                                             }
                                                         }
                                                         catch { }
@@ -1499,7 +1499,7 @@ namespace OLMFileExporter
                                                     }
                                                     catch (Exception exPst)
                                                     {
-                                                        try { File.AppendAllText(Program.LogPATH, "PST add failed [" + olFolderPath2 + "]: " + exPst.ToString() + Environment.NewLine); } catch { }
+                                                        try { File.AppendAllText(Program.LogPATH, "PST add failed [" + folderPath + "]: " + exPst.ToString() + Environment.NewLine); } catch { }
                                                     }
                                                     ShowMessage(incrTOTAL, Gfolder.DisplayName, 0);
                                                 }
@@ -1516,7 +1516,7 @@ namespace OLMFileExporter
                                         }
                                         catch (Exception exxx)
                                         {
-                                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + exxx.ToString() + "[[[" + olFolderPath2 + "]]]"); } catch { }
+                                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + exxx.ToString() + "[[[" + folderPath + "]]]"); } catch { }
                                         }
 
 
@@ -1525,13 +1525,13 @@ namespace OLMFileExporter
                                 }
                                 catch (Exception ex)
                                 {
-                                    try { File.AppendAllText(Program.LogPATH, "Message conversion error [" + olFolderPath2 + "]: " + ex.ToString() + Environment.NewLine); } catch { }
+                                    try { File.AppendAllText(Program.LogPATH, "Message conversion error [" + folderPath + "]: " + ex.ToString() + Environment.NewLine); } catch { }
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + ex.ToString() + "[[[" + olFolderPath2 + "]]]"); } catch { }
+                            try { System.IO.File.AppendAllText(Program.LogPATH, "[[[" + olmFolder + "]]]" + ex.ToString() + "[[[" + folderPath + "]]]"); } catch { }
                         }
                         finally
                         {
@@ -1616,27 +1616,27 @@ namespace OLMFileExporter
                     {
                         if (fi == null)
                         {
-                            fi = rootFolder.GetSubFolder(UpperBoth(strF.Trim()));
+                            fi = rootFolder.GetSubFolder(TitleCase(strF.Trim()));
                         }
                         if (fi == null)
                         {
                             if (type == string.Empty)
-                                fi = rootFolder.AddSubFolder(UpperBoth(strF.Trim()));
+                                fi = rootFolder.AddSubFolder(TitleCase(strF.Trim()));
                             else
-                                fi = rootFolder.AddSubFolder(UpperBoth(strF.Trim()), "IPF.Appointment");
+                                fi = rootFolder.AddSubFolder(TitleCase(strF.Trim()), "IPF.Appointment");
                         }
                         fst = false;
                         Gfolder = fi;
                     }
                     else
                     {
-                        fi = Gfolder.GetSubFolder(UpperBoth(strF.Trim()));
+                        fi = Gfolder.GetSubFolder(TitleCase(strF.Trim()));
                         if (fi == null)
                         {
                             if (type == string.Empty)
-                                fi = Gfolder.AddSubFolder(UpperBoth(strF.Trim()));
+                                fi = Gfolder.AddSubFolder(TitleCase(strF.Trim()));
                             else
-                                fi = Gfolder.AddSubFolder(UpperBoth(strF.Trim()), "IPF.Appointment");
+                                fi = Gfolder.AddSubFolder(TitleCase(strF.Trim()), "IPF.Appointment");
                         }
                         Gfolder = fi;
                     }
@@ -1693,8 +1693,8 @@ namespace OLMFileExporter
             {
                 if (txtFolder.InvokeRequired)
                 {
-                    _ShowMessage underLine = new _ShowMessage(ShowMessage);
-                    Invoke(underLine, new object[] { counter, DFolder,attCount });
+                    _ShowMessage callback = new _ShowMessage(ShowMessage);
+                    Invoke(callback, new object[] { counter, DFolder,attCount });
                 }
                 else
                 {
@@ -1802,27 +1802,27 @@ namespace OLMFileExporter
             AuthenticateAccount aa = new AuthenticateAccount();
             aa.ShowDialog();
         }
-        private void UploadEML_Default_Folder(MailMessage mess, string dirNamex)
+        private void UploadEML_Default_Folder(MailMessage mess, string olmFolderPath)
         {
-            string dirName = dirNamex.Replace("\\", "/");
+            string dirName = olmFolderPath.Replace("\\", "/");
             ImapFolderInfo ifi = null;
-            string[] sbname = dirName.Split('/');
+            string[] folderNames = dirName.Split('/');
 
-            string dirm = string.Empty;
+            string subPath = string.Empty;
             int i = 0;
-            foreach (string s in sbname)
+            foreach (string s in folderNames)
             {
                 if (i++ == 0)
-                    dirm = s;
+                    subPath = s;
                 else
-                    dirm = dirm + "/" + s;
+                    subPath = subPath + "/" + s;
 
-                ifi = Program.client.GetFolderInfo(dirm);
+                ifi = Program.client.GetFolderInfo(subPath);
                 if (ifi == null)
                 {
                     try
                     {
-                        Program.client.CreateFolder(dirm);
+                        Program.client.CreateFolder(subPath);
                     }
                     catch
                     {
@@ -1831,7 +1831,7 @@ namespace OLMFileExporter
             }
             try
             {
-                Program.client.AppendMessage(dirm, mess);
+                Program.client.AppendMessage(subPath, mess);
             }
             catch (Exception ex)
             {
@@ -1843,24 +1843,18 @@ namespace OLMFileExporter
         {
             try
             {
-                string dirm1 = string.Empty;
-                string dirm2 = string.Empty;
-                string dirm3 = dirName;
-                string tout = string.Empty;
-                tout = Program.strNewFolder;
-                tout = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(tout.ToLower());
-                tout = tout.Replace("/\\", "/");
-                tout = tout.Replace("\\", "/");
+                string targetFolder = string.Empty;
+                string relativePath = dirName;
 
-                dirm3 = dirm3.Replace("/\\", "/");
-                dirm3 = dirm3.Replace("\\", "/");
-                if (dirm3.StartsWith("/"))
-                    dirm3 = dirm3.Substring(1, dirm3.Length - 1);
-                if (dirm3.EndsWith("/"))
-                    dirm3 = dirm3.Substring(0, dirm3.Length - 1);
+                relativePath = relativePath.Replace("/\\", "/");
+                relativePath = relativePath.Replace("\\", "/");
+                if (relativePath.StartsWith("/"))
+                    relativePath = relativePath.Substring(1, relativePath.Length - 1);
+                if (relativePath.EndsWith("/"))
+                    relativePath = relativePath.Substring(0, relativePath.Length - 1);
 
-                string[] sbname = dirm3.Split('/');
-                string dirm = string.Empty;
+                string[] folderNames = relativePath.Split('/');
+                string subPath = string.Empty;
                 int i = 0;
                 ImapFolderInfo ifi = null;
                 bool isCreateFolder = false;
@@ -1868,15 +1862,15 @@ namespace OLMFileExporter
                 if (Program.isNewFolder)
                 {
                     Program.isNewFolder = false;
-                    string dirmfs = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(Program.strNewFolder.ToLower());
-                    dirmfs = RemoveHASH(dirmfs);
+                    string newFolder = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(Program.strNewFolder.ToLower());
+                    newFolder = NormalizeImapFolder(newFolder);
                     try
                     {
-                        if (dirmfs != firstFolder)
+                        if (newFolder != firstFolder)
                         {
-                            ifi = Program.client.GetFolderInfo(dirmfs);
+                            ifi = Program.client.GetFolderInfo(newFolder);
                             isCreateFolder = true;
-                            firstFolder = dirmfs;
+                            firstFolder = newFolder;
                         }
                     }
                     catch
@@ -1886,7 +1880,7 @@ namespace OLMFileExporter
                     {
                         try
                         {
-                            Program.client.CreateFolder(dirmfs);
+                            Program.client.CreateFolder(newFolder);
                         }
                         catch
                         {
@@ -1894,27 +1888,27 @@ namespace OLMFileExporter
                     }
                 }
 
-                foreach (string s in sbname)
+                foreach (string s in folderNames)
                 {
                     if (i++ == 0)
-                        dirm = s;
+                        subPath = s;
                     else
-                        dirm = dirm + "/" + s;
+                        subPath = subPath + "/" + s;
 
-                    dirm2 = Program.strNewFolder + "/" + dirm;
-                    dirm2 = dirm2.Replace("/\\", "/");
-                    dirm2 = dirm2.Replace("\\", "/");
-                    dirm2 = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(dirm2.ToLower());
+                    targetFolder = Program.strNewFolder + "/" + subPath;
+                    targetFolder = targetFolder.Replace("/\\", "/");
+                    targetFolder = targetFolder.Replace("\\", "/");
+                    targetFolder = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo.ToTitleCase(targetFolder.ToLower());
 
                     isCreateFolder = false;
-                    dirm2 = RemoveHASH(dirm2);
+                    targetFolder = NormalizeImapFolder(targetFolder);
                     try
                     {
-                        if (secondFolder != dirm2)
+                        if (secondFolder != targetFolder)
                         {
-                            ifi = Program.client.GetFolderInfo(dirm2);
+                            ifi = Program.client.GetFolderInfo(targetFolder);
                             isCreateFolder = true;
-                            secondFolder = dirm2;
+                            secondFolder = targetFolder;
                         }
                     }
                     catch
@@ -1924,7 +1918,7 @@ namespace OLMFileExporter
                     {
                         try
                         {
-                            Program.client.CreateFolder(dirm2);
+                            Program.client.CreateFolder(targetFolder);
                         }
                         catch
                         {
@@ -1933,7 +1927,7 @@ namespace OLMFileExporter
                 }
                 try
                 {
-                    Program.client.AppendMessage(dirm2, mess);
+                    Program.client.AppendMessage(targetFolder, mess);
                 }
                 catch (Exception ex)
                 {
@@ -1941,7 +1935,7 @@ namespace OLMFileExporter
                     {
                         try
                         {
-                            Program.client.AppendMessage(dirm2, mess);
+                            Program.client.AppendMessage(targetFolder, mess);
                         }
                         catch
                         {
@@ -1964,7 +1958,7 @@ namespace OLMFileExporter
                 }
             }
         }
-        private String RemoveHASH(string str)
+        private String NormalizeImapFolder(string str)
         {
             string out1 = str;
             out1 = out1.Replace("\\", "/");
