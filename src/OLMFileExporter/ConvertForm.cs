@@ -1600,15 +1600,14 @@ namespace OLMFileExporter
                 }
             }
         }
-        private FolderInfo getFolderInfo(string selectedPTH, string type)
+        private FolderInfo getFolderInfo(string selectedPath, string type)
         {
             try
             {
                 FolderInfo fi = null, Gfolder = null;
                 FolderInfo rootFolder = ToPST.RootFolder;
-                string strNewFolder = selectedPTH;
 
-                string[] strPart = strNewFolder.Split('\\');
+                string[] strPart = selectedPath.Split('\\');
                 bool fst = true;
                 foreach (string strF in strPart)
                 {

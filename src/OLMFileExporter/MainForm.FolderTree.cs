@@ -340,14 +340,14 @@ namespace OLMFileExporter
             }
         }
 
-        private static string NormalizeFolderPath(string pTH)
+        private static string NormalizeFolderPath(string path)
         {
-            if (string.IsNullOrEmpty(pTH)) return pTH ?? string.Empty;
+            if (string.IsNullOrEmpty(path)) return path ?? string.Empty;
             // Removes one leading and one trailing backslash only. For example, "\Inbox\" becomes
             // "Inbox", and a null input returns an empty string.
-            if (pTH.StartsWith("\\")) pTH = pTH.Substring(1, pTH.Length - 1);
-            if (pTH.EndsWith("\\")) pTH = pTH.Substring(0, pTH.Length - 1);
-            return pTH;
+            if (path.StartsWith("\\")) path = path.Substring(1, path.Length - 1);
+            if (path.EndsWith("\\")) path = path.Substring(0, path.Length - 1);
+            return path;
         }
 
         void Read_OLM_Folder(Aspose.Email.Storage.Olm.OlmFolder folder, string path)
