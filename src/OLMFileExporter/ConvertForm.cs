@@ -215,7 +215,7 @@ namespace OLMFileExporter
             this.rdPST.TabIndex = 8;
             this.rdPST.Text = "Convert to PST";
             this.rdPST.UseVisualStyleBackColor = true;
-            this.rdPST.Click += new System.EventHandler(this.rdPST_Click_1);
+            this.rdPST.Click += new System.EventHandler(this.rdFileType_Click);
             // 
             // rdMBox
             // 
@@ -243,7 +243,7 @@ namespace OLMFileExporter
             this.rdMSG.TabIndex = 4;
             this.rdMSG.Text = "MSG File Format (*.msg)";
             this.rdMSG.UseVisualStyleBackColor = true;
-            this.rdMSG.Click += new System.EventHandler(this.rdPST_Click_1);
+            this.rdMSG.Click += new System.EventHandler(this.rdFileType_Click);
             // 
             // rdEMLx
             // 
@@ -257,7 +257,7 @@ namespace OLMFileExporter
             this.rdEMLx.TabIndex = 3;
             this.rdEMLx.Text = "EMLx File  Format (*.emlx)";
             this.rdEMLx.UseVisualStyleBackColor = true;
-            this.rdEMLx.Click += new System.EventHandler(this.rdPST_Click_1);
+            this.rdEMLx.Click += new System.EventHandler(this.rdFileType_Click);
             // 
             // rdEML
             // 
@@ -271,7 +271,7 @@ namespace OLMFileExporter
             this.rdEML.TabIndex = 2;
             this.rdEML.Text = "EML File  Format (*.eml)";
             this.rdEML.UseVisualStyleBackColor = true;
-            this.rdEML.Click += new System.EventHandler(this.rdPST_Click_1);
+            this.rdEML.Click += new System.EventHandler(this.rdFileType_Click);
             // 
             // progressBar2
             // 
@@ -731,7 +731,7 @@ namespace OLMFileExporter
         private string OutputLocation = string.Empty;
         private string OutFileType = string.Empty;
 
-        private void rdPST_Click_1(object sender, EventArgs e)
+        private void rdFileType_Click(object sender, EventArgs e)
         {
             txtOutput.Text = string.Empty;
             txtOutput.Visible = true;

@@ -194,7 +194,7 @@ namespace OLMFileExporter
         {
             try
             {
-                // Logging is skipped until Form1_Load sets LogPATH. Write failures are ignored so
+                // Logging is skipped until MainForm_Load sets LogPATH. Write failures are ignored so
                 // that logging never breaks the UI.
                 if (string.IsNullOrEmpty(Program.LogPATH)) return;
                 string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " [Preview] " + (message ?? string.Empty) + Environment.NewLine;
@@ -654,7 +654,7 @@ namespace OLMFileExporter
 
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             try
             {
