@@ -1838,12 +1838,11 @@ namespace OLMFileExporter
             }
         }
         string firstFolder = string.Empty;
-        private void UploadEML(MailMessage mess, string dirName)
+        private void UploadEML(MailMessage mess, string relativePath)
         {
             try
             {
                 string targetFolder = string.Empty;
-                string relativePath = dirName;
 
                 relativePath = relativePath.Replace("/\\", "/");
                 relativePath = relativePath.Replace("\\", "/");
@@ -1957,18 +1956,17 @@ namespace OLMFileExporter
                 }
             }
         }
-        private String NormalizeImapFolder(string str)
+        private string NormalizeImapFolder(string str)
         {
-            string out1 = str;
-            out1 = out1.Replace("\\", "/");
-            out1 = out1.Replace("//", "/");
+            str = str.Replace("\\", "/");
+            str = str.Replace("//", "/");
 
-            if (out1.StartsWith("/"))
-                out1 = out1.Substring(1, out1.Length - 1);
-            if (out1.EndsWith("/"))
-                out1 = out1.Substring(0, out1.Length - 1);
+            if (str.StartsWith("/"))
+                str = str.Substring(1, str.Length - 1);
+            if (str.EndsWith("/"))
+                str = str.Substring(0, str.Length - 1);
 
-            return out1;
+            return str;
         }
         private void rdExtractAttachment_Click(object sender, EventArgs e)
         {

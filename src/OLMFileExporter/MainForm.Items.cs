@@ -1165,7 +1165,7 @@ namespace OLMFileExporter
                     {
                         dataGridView1.Rows.Clear();
                         dataGridView1.Columns.Clear();
-                        MakecalendarDatatable();
+                        MakeCalendarDatatable();
                         return;
                     }
 
@@ -1520,7 +1520,7 @@ namespace OLMFileExporter
             { }
 
         }
-        public void MakecalendarDatatable()
+        public void MakeCalendarDatatable()
         {
             try
             {
