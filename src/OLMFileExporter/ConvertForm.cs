@@ -811,13 +811,16 @@ namespace OLMFileExporter
 
             ShowMessage(-2, string.Empty,incrAtt);
 
+            // The trial message is shown from the window's own thread: Mono's message loop is not safe
+            // for a dialog that the export thread runs.
             if (Program.isDemo)
-            {           
+                Invoke(new MethodInvoker(delegate
+                {
                     if (Program.OutputType == "attachment")
                         MessageBox.Show("Top 10 Attachment Extracted in trial version" + Environment.NewLine + "Click on Buy button to purchase the full version");
                     else
                         MessageBox.Show(Program.demoMSG);
-            }
+                }));
         }
         private OlmStorage Gstorage = null;
         FileStream _convertOlmStream = null;

@@ -166,7 +166,7 @@ namespace OLMFileExporter.Tests
 
         void Tick(object sender, EventArgs e)
         {
-            // Mono lists a form in OpenForms once it is activated; a message box that an export thread opens may
+            // Mono lists a form in OpenForms once it is activated; a message box may
             // never be, so the modal dialogs that Mono keeps from ShowDialog on are looked at too.
             var forms = new ArrayList(Application.OpenForms);
             forms.AddRange((ArrayList)typeof(Form).GetField("modal_dialogs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
